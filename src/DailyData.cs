@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DailyData
+{
+	void Start()
+	{
+	
+	}
+	
+	void Update()
+	{
+	
+	}
+}

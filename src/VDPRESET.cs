@@ -1,0 +1,7 @@
+public enum VDPRESET
+{
+    AMBIENTOCCLUSION = 0,
+    INDIRECTLIGHTING = 1,
+    THICKNESS = 2,
+    AMBIENTCUBE = 3,
+}
