@@ -1,7 +1,6 @@
 using UnityEngine;
 using jalriNor.Unity;
 using Evtador.Game.Level.Level3;
-using Evtador.Setting;
 
 public class Boss3Monster: Monster{
 

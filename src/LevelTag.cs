@@ -8,7 +8,8 @@ public class LevelTag : SingletonObject<LevelTag>
         normal = 0,
         fast = 1,
         main = 2,
-        loading=3
+        loading=3,
+        story=4
     }
     private LTYPE ltype;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using jalriNor.Unity.util;
 using jalriNor.Unity;
 
 public class PlatformMoveScript : MonoBehaviour

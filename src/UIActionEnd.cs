@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using LitJson.yX;
 using jalriNor.Unity;
 using Evtador.Event;
 

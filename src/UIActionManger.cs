@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using LitJson.yX;
 using jalriNor.Unity;
 using Evtador.Event;
 

@@ -6,7 +6,7 @@ using jalriNor.Excel;
 
 namespace jalriNor.Excel
 {
-	public class MarioGenerator : global::jalriNor.Datas.Sqlites.Orm.Generator
+	public partial class MarioGenerator : global::jalriNor.Datas.Sqlites.Orm.Generator
 	{
 		public override List<GenerateInfo> GetGenerateInfos()
 		{

@@ -1,6 +1,4 @@
-using ClassLibrary4;
 using UnityEngine;
-using jalriNor.Datas.Excels;
 
 namespace jalriNor.Excel
 {

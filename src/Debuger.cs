@@ -1,0 +1,4 @@
+public class Debuger
+{
+    public static bool EnableLog = false;
+}

@@ -1,0 +1,6 @@
+namespace jalriNor.Datas.Sqlites.Orm
+{
+    public class GenerateInfo
+    {
+    }
+}
