@@ -169,6 +169,8 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
+            if (!activeInHierarchy)
+                return;
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour && !c.destroyed)
                     received |= Host.Message((MonoBehaviour)c, methodName, value, value != null);
