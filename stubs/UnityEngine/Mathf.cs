@@ -1,4 +1,4 @@
-// Stand-in for Unity's Mathf, Random, Color, Rect and Bounds.
+// Stand-in for Unity's Mathf, Random, Color, Rect, Bounds and AnimationCurve.
 using System;
 
 namespace UnityEngine
@@ -176,6 +176,53 @@ namespace UnityEngine
         public bool Intersects(Bounds other)
         {
             return min.x <= other.max.x && max.x >= other.min.x && min.y <= other.max.y && max.y >= other.min.y && min.z <= other.max.z && max.z >= other.min.z;
+        }
+    }
+
+    public struct Keyframe
+    {
+        public float time, value, inTangent, outTangent;
+
+        public Keyframe(float time, float value) : this(time, value, 0, 0)
+        {
+        }
+
+        public Keyframe(float time, float value, float inTangent, float outTangent)
+        {
+            this.time = time;
+            this.value = value;
+            this.inTangent = inTangent;
+            this.outTangent = outTangent;
+        }
+    }
+
+    // Keys joined by Hermite segments from their tangents, held flat before the first and after the last, as in Unity.
+    public class AnimationCurve
+    {
+        private readonly Keyframe[] keys;
+
+        public AnimationCurve(params Keyframe[] keys)
+        {
+            this.keys = keys;
+        }
+
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0)
+                return 0;
+            if (time <= keys[0].time)
+                return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+            {
+                Keyframe a = keys[i - 1], b = keys[i];
+                if (time > b.time)
+                    continue;
+                float span = b.time - a.time;
+                float t = (time - a.time) / span, t2 = t * t, t3 = t2 * t;
+                return (2 * t3 - 3 * t2 + 1) * a.value + (t3 - 2 * t2 + t) * span * a.outTangent
+                    + (3 * t2 - 2 * t3) * b.value + (t3 - t2) * span * b.inTangent;
+            }
+            return keys[keys.Length - 1].value;
         }
     }
 }

@@ -162,6 +162,12 @@ namespace UnityEngine
             isPlaying = clip != null;
         }
 
+        // The delay counts in samples at 44.1 kHz; nothing is heard, so the source plays from the call on.
+        public void Play(ulong delay)
+        {
+            Play();
+        }
+
         public void Stop()
         {
             isPlaying = false;
@@ -184,17 +190,38 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }
         public bool isStopped { get { return !isPlaying && !isPaused; } }
+        internal bool hasParticles;
 
-        public void Play()
+        // withChildren: the particle systems below this one follow it, as in Unity.
+        public void Play(bool withChildren = true)
         {
-            isPlaying = true;
-            isPaused = false;
+            foreach (ParticleSystem p in Systems(withChildren))
+            {
+                p.isPlaying = true;
+                p.isPaused = false;
+                p.hasParticles |= p.enableEmission;
+            }
         }
 
-        public void Pause()
+        public void Pause(bool withChildren = true)
         {
-            isPaused = isPlaying;
-            isPlaying = false;
+            foreach (ParticleSystem p in Systems(withChildren))
+            {
+                p.isPaused = p.isPlaying;
+                p.isPlaying = false;
+            }
+        }
+
+        // Removes the particles emitted so far; playing goes on.
+        public void Clear(bool withChildren = true)
+        {
+            foreach (ParticleSystem p in Systems(withChildren))
+                p.hasParticles = false;
+        }
+
+        private ParticleSystem[] Systems(bool withChildren)
+        {
+            return withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new ParticleSystem[] { this };
         }
 
         public void Stop()

@@ -209,4 +209,8 @@ namespace UnityEngine
     public class SerializeField : Attribute
     {
     }
+
+    public class HideInInspector : Attribute
+    {
+    }
 }

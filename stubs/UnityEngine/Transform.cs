@@ -200,6 +200,15 @@ namespace UnityEngine
             Rotate(new Vector3(x, y, z), relativeTo);
         }
 
+        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
+        {
+            Quaternion turn = Quaternion.AngleAxis(angle, axis);
+            if (relativeTo == Space.Self)
+                localRotation = localRotation * turn;
+            else
+                rotation = turn * rotation;
+        }
+
         public void LookAt(Transform target)
         {
             LookAt(target.position, Vector3.up);

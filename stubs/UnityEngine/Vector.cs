@@ -14,6 +14,12 @@ namespace UnityEngine
             this.y = y;
         }
 
+        public void Set(float newX, float newY)
+        {
+            x = newX;
+            y = newY;
+        }
+
         public static Vector2 zero { get { return new Vector2(0, 0); } }
         public static Vector2 one { get { return new Vector2(1, 1); } }
 
@@ -94,6 +100,13 @@ namespace UnityEngine
         public void Normalize()
         {
             this = normalized;
+        }
+
+        public void Set(float newX, float newY, float newZ)
+        {
+            x = newX;
+            y = newY;
+            z = newZ;
         }
 
         public static float Dot(Vector3 a, Vector3 b)
