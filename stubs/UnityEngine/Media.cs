@@ -321,4 +321,14 @@ namespace UnityEngine
                 Vector3.Dot(d, transform.up) / unit + Screen.height / 2f, Vector3.Dot(d, transform.forward));
         }
     }
+
+    // Editor drawing: nothing is drawn here.
+    public static class Gizmos
+    {
+        public static Color color;
+
+        public static void DrawLine(Vector3 from, Vector3 to)
+        {
+        }
+    }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Unity's physics, kept plain: colliders are axis-aligned boxes or spheres taken
 // from their transform; raycasts test them; CharacterController.Move stops on the ground below.
+// As in Unity, a ray does not hit the collider it starts inside.
 // Trigger and collision messages are sent by whoever plays the physics (a test or the host).
 using System.Collections.Generic;
 
@@ -54,7 +55,7 @@ namespace UnityEngine
                     return -1;
             }
             normal = nearNormal;
-            return Mathf.Max(near, 0);
+            return near < 0 ? -1 : near;
         }
 
         internal static float Axis(Vector3 v, int axis)
@@ -107,9 +108,7 @@ namespace UnityEngine
             normal = Vector3.zero;
             if (disc < 0)
                 return -1;
-            float t = -b - Mathf.Sqrt(disc);
-            if (t < 0)
-                t = q <= 0 ? 0 : -1;
+            float t = q <= 0 ? -1 : -b - Mathf.Sqrt(disc);
             if (t >= 0)
                 normal = (ray.GetPoint(t) - c).normalized;
             return t;

@@ -9,7 +9,7 @@ namespace Game.Tests
         [Fact]
         public void LevelTagReadsTheLoadedLevel()
         {
-            Application.LoadLevel("Level7");
+            Application.LoadLevel("level7");
             Host.Step();
             LevelTag tag = LevelTag.instance;
             Assert.Equal(LevelTag.LTYPE.normal, tag.lType);
