@@ -531,7 +531,7 @@ public class GameAttribute : SingletonObject<GameAttribute>
         }
         else if (type == DataType.levels)
         {
-            levelD = levels;
+            levelD = this.levels;
             count = levelCount;
         }
         else

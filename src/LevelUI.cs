@@ -1,5 +1,6 @@
 using UnityEngine;
 using Evtador.Data;
+using jalriNor.Unity;
 
 
 public class LevelUI:BaseUI

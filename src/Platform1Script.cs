@@ -75,7 +75,7 @@ public class Platform1Script : MonoBehaviour
         {
             isInMoveAction = true;
             ResetMovePoint();
-            ActionTools.moveToAction(this.gameObject, nodes[currentCount] + gamePosition, (float)idleTime, (float)moveSpeed, "moveActionEnd");
+            ActionTools.moveToAction(this.gameObject, nodes[currentCount] + gamePosition, (float)idleTime, moveSpeed, "moveActionEnd");
         }
 	}
 
