@@ -78,7 +78,11 @@ public class GameAttribute : SingletonObject<GameAttribute>
         Relive,
         HP_max,
         ATK_max,
-        Unlock
+        Unlock,
+        SpeedCharacter,
+        RubyCharacter,
+        Refill,
+        AttackRefill
     }
 
     /// <summary>
