@@ -37,7 +37,6 @@ public abstract class BaseState : IUIState
         IsAvailable = panel != null;
         if (IsAvailable)
         {
-            findUI();
             panel.SetActiveRecursively(false);
         }
     }
@@ -86,11 +85,6 @@ public abstract class BaseState : IUIState
     {
         leave();
         panel.SetActiveRecursively(false);
-    }
-
-    //面板隐藏前找到要用的控件
-    protected virtual void findUI()
-    {
     }
 
     //页面显示后刷新内容

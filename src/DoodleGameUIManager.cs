@@ -21,8 +21,6 @@ public class DoodleGameUIManager : SingletonScript<DoodleGameUIManager>, IUIMana
     public const string STATE_QUIT = "quit";
     public const string STATE_PAUSE = "pause";
     public const string STATE_SAVEME = "saveme";
-    public const string STATE_FAIL = "fail";
-    public const string STATE_POTION = "potion";
     public const string STATE_FAST_RESULT = "fast result";
 
     //从关卡回到主界面时直接进入关卡选择页
@@ -93,8 +91,6 @@ public class DoodleGameUIManager : SingletonScript<DoodleGameUIManager>, IUIMana
             new QuitState(),
             new PauseState(),
             new SavemeState(),
-            new FailState(),
-            new PotionState(),
             new FastResultState()
         };
         for (int i = 0; i < all.Length; ++i)

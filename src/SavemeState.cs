@@ -1,9 +1,9 @@
 using jalriNor.Unity;
 
-//快速模式复活框
+//复活框：快速模式是savemepanel，普通关卡是失败框failpanel（继续、重来、返回）
 public class SavemeState : BaseState
 {
-    public SavemeState() : base(DoodleGameUIManager.STATE_SAVEME, "savemepanel")
+    public SavemeState() : base(DoodleGameUIManager.STATE_SAVEME, SingletonObject<LevelTag>.instance.lType == LevelTag.LTYPE.fast ? "savemepanel" : "failpanel")
     {
     }
 
@@ -14,6 +14,9 @@ public class SavemeState : BaseState
 
     protected override void enter()
     {
-        SingletonObject<UIMangerForFast>.instance.inSaveme();
+        if (SingletonObject<LevelTag>.instance.lType == LevelTag.LTYPE.fast)
+        {
+            SingletonObject<UIMangerForFast>.instance.inSaveme();
+        }
     }
 }
