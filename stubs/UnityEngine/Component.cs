@@ -111,7 +111,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        internal bool awoken, live, started;
+        internal bool awoken, live, startCalled;
         private bool isEnabled = true;
 
         public bool enabled

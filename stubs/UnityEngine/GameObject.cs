@@ -268,7 +268,7 @@ namespace UnityEngine
                     {
                         b.live = true;
                         Host.Lifecycle(b, "OnEnable");
-                        if (!b.started && !Host.pendingStart.Contains(b))
+                        if (!b.startCalled && !Host.pendingStart.Contains(b))
                             Host.pendingStart.Add(b);
                     }
                     else if (!live && b.live)

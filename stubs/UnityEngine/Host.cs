@@ -28,6 +28,12 @@ namespace UnityEngine
         // Called with a level's name when it loads, after the old scene is gone: the host creates that scene's objects.
         public static Action<string> LevelLoading;
 
+        // The level the game has asked for, which loads at the next frame.
+        public static string RequestedLevel
+        {
+            get { return pendingLevel; }
+        }
+
         // Set by Application.Quit.
         public static bool QuitRequested;
 
@@ -119,9 +125,9 @@ namespace UnityEngine
             {
                 Behaviour b = pendingStart[0];
                 pendingStart.RemoveAt(0);
-                if (!b.started && b.live)
+                if (!b.startCalled && b.live)
                 {
-                    b.started = true;
+                    b.startCalled = true;
                     Lifecycle(b, "Start");
                 }
             }
@@ -163,7 +169,7 @@ namespace UnityEngine
                 foreach (Component c in go.components.ToArray())
                 {
                     MonoBehaviour b = c as MonoBehaviour;
-                    if (b != null && b.live && b.started && !b.destroyed && go.activeInHierarchy)
+                    if (b != null && b.live && b.startCalled && !b.destroyed && go.activeInHierarchy)
                         Lifecycle(b, message);
                 }
         }

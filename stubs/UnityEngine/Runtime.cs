@@ -43,7 +43,7 @@ namespace UnityEngine
             get
             {
                 if (dataPath == null)
-                    dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SuperMushroom");
+                    dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Mario");
                 Directory.CreateDirectory(dataPath);
                 return dataPath;
             }
