@@ -190,12 +190,11 @@ namespace UnityEngine
             if (pendingLoad != null)
                 pendingLoad.done = true;
             pendingLoad = null;
+            // As in Unity, the survivors and the new level's objects hear of it after Awake and OnEnable, before Start.
             foreach (GameObject go in Scene())
-                if (go.keepOnLoad && go.transform.parent == null)
-                    foreach (GameObject survivor in go.Tree())
-                        foreach (Component c in survivor.components.ToArray())
-                            if (c is MonoBehaviour && ((MonoBehaviour)c).live)
-                                Message((MonoBehaviour)c, "OnLevelWasLoaded", levels.IndexOf(level), true);
+                foreach (Component c in go.components.ToArray())
+                    if (c is MonoBehaviour && ((MonoBehaviour)c).live)
+                        Message((MonoBehaviour)c, "OnLevelWasLoaded", levels.IndexOf(level), true);
         }
 
         internal static void Lifecycle(Behaviour b, string message)
