@@ -112,7 +112,7 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         internal bool awoken, live, startCalled;
-        private bool isEnabled = true;
+        internal bool isEnabled = true;
 
         public bool enabled
         {

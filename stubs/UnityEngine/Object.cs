@@ -168,17 +168,22 @@ namespace UnityEngine
             return go;
         }
 
+        // A script keeps its serialized fields (public or [SerializeField]); the engine's and plug-ins'
+        // own components keep all their state, as Unity copies them whole.
         private static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
-            for (Type t = from.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
+            bool script = from is MonoBehaviour && from.GetType().Assembly != typeof(Object).Assembly;
+            for (Type t = from.GetType(); t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)))
+                    if (script && (f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true))))
                         continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }
+            if (from is Behaviour)
+                ((Behaviour)to).isEnabled = ((Behaviour)from).isEnabled;
         }
 
         private static object Remap(object value, Dictionary<Object, Object> map)
@@ -201,6 +206,9 @@ namespace UnityEngine
                     copy.Add(Remap(item, map));
                 return copy;
             }
+            if (value != null && value.GetType().IsClass && !(value is string) && !(value is Delegate) && !(value is Object)
+                && (value.GetType().IsSerializable || value.GetType().Assembly == typeof(Object).Assembly))
+                return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
             return value;
         }
     }

@@ -54,7 +54,7 @@ namespace Game.Tests
             Scripted<SoundManager>("SoundManager", s => s.IsDestroy = true);
             Add("UIManager", typeof(UIManager), typeof(UIHandler), typeof(DoodleGameUIManager));
 
-            Add("LevelController/startPoint");
+            Add("LevelController/startPoint").transform.position = new Vector3(2, 0, 3);
             Transform ground = Add("ground", typeof(BoxCollider)).transform;
             ground.position = new Vector3(0, -0.5f, 0);
             ground.localScale = new Vector3(40, 1, 40);
@@ -62,7 +62,7 @@ namespace Game.Tests
             Player();
         }
 
-        // The player prefab's parts that its scripts look up, placed at the start point as LevelLoader places it.
+        // The player prefab's parts that its scripts look up, registered as the characters' prefabs; LevelLoader places it.
         private static void Player()
         {
             for (int i = 1; i <= 6; i++)
@@ -70,10 +70,10 @@ namespace Game.Tests
             foreach (string effect in new[] { "prefab/fallIntoWater", "prefab/Sudduxian", "prefab/BenPao" })
                 Host.AddResource(effect, new GameObject(effect.Substring(7), typeof(ParticleSystem)));
 
-            GameObject player = new GameObject("player");
-            player.SetActive(false);
+            GameObject player = new GameObject("player0");
+            for (int n = 1; n <= 3; n++)
+                Host.AddResource("players/player0" + n, player);
             player.tag = "player";
-            player.transform.position = GameObject.Find("LevelController/startPoint").transform.position;
             player.AddComponent<CharacterController>().center = new Vector3(0, 1, 0);
             Animation animation = player.AddComponent<Animation>();
             AnimationManager animations = player.AddComponent<AnimationManager>();
@@ -94,7 +94,7 @@ namespace Game.Tests
             GameObject gold = Child(player, "goldActionTrigger");
             gold.tag = "playerGold";
             gold.AddComponent<SphereCollider>().isTrigger = true;
-            player.SetActive(true);
+            GameObject.Find("LevelController").AddComponent<LevelLoader>();
         }
 
         private static GameObject Child(GameObject parent, string name)

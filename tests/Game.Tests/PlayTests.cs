@@ -39,6 +39,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LevelLoaderPlacesTheChosenCharacterAtTheStartWithItsHead()
+        {
+            GameAttribute.instance.setInt(GameAttribute.DataType.currentCharacter, 2);
+            LoadLevel("level3");
+            GameObject player = GameObject.Find("player");
+            Assert.Equal(new Vector3(2, 0, 3), player.transform.position);
+            Assert.Equal(new[] { false, true, false }, new[] { 1, 2, 3 }.Select(i => GameObject.Find(Title + "/game（normal)_character" + i + "_head_bg") != null));
+            Assert.Equal("8", Text(Title + "/game（normal)_character_level_bg/game（normal)_character_level_txt"));
+
+            LoadLevel("Tutorial1");
+            Assert.Single(GameObject.FindGameObjectsWithTag("player"), p => p.name == "player");
+            Assert.NotNull(GameObject.Find(Title + "/game（normal)_character3_head_bg"));
+            Assert.Null(GameObject.Find(Title + "/game（normal)_character2_head_bg"));
+        }
+
+        [Fact]
         public void LevelHudShowsHealthCoinsAndHitsAndSaveMeCostsFiveGems()
         {
             GameAttribute attribute = SingletonObject<GameAttribute>.instance;
@@ -70,7 +86,7 @@ namespace Game.Tests
             Assert.Equal("130/130", Text(Health));
             Assert.Null(GameObject.Find(Anchor + "/failpanel"));
             Assert.NotNull(GameObject.Find(Hud + "/Jump"));
-            Assert.Equal(Vector3.zero, GameObject.Find("player").transform.position);
+            Assert.Equal(GameObject.Find("LevelController/startPoint").transform.position, GameObject.Find("player").transform.position);
 
             // with fewer than 5 gems the fail panel stays
             Die(spike);
