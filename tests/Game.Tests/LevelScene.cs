@@ -11,10 +11,17 @@ namespace Game.Tests
         protected const string Hud = Anchor + "/game（normal)panel";
         protected const string Title = Hud + "/game（normal)_title";
 
-        // Loads a normal level ("level"+n) and lets its loading panel run out.
-        protected static void LoadLevel(string level)
+        // Loads a level ("level"+n, "Boss"+n, "Tutorial1"...) and lets its loading panel run out; `more`
+        // adds the objects of that kind of level before the player is placed.
+        protected static void LoadLevel(string level, System.Action more = null)
         {
-            Host.LevelLoading = name => Build();
+            Host.LevelLoading = name =>
+            {
+                Build();
+                if (more != null)
+                    more();
+                Player();
+            };
             Application.LoadLevel(level);
             Host.Run(2.5f);
         }
@@ -59,7 +66,6 @@ namespace Game.Tests
             ground.position = new Vector3(0, -0.5f, 0);
             ground.localScale = new Vector3(40, 1, 40);
             Add("Main Camera", typeof(Camera), typeof(CameraLookAt));
-            Player();
         }
 
         // The player prefab's parts that its scripts look up, registered as the characters' prefabs; LevelLoader places it.
