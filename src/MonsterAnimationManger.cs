@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MonsterAnimationManger : MonoBehaviour
+{
+    public void play(string name)
+    {
+        animation.CrossFade(name);
+    }
+}
