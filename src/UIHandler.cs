@@ -115,7 +115,7 @@ public class UIHandler : MonoBehaviour {
 			break;            
 			case "level_boss_button":
 	            if(SingletonObject<GameAttribute>.instance.bossLevels[LevelIDTool.getRealPageCount(LevelUI.levelPage)-1].isUnlock==1 && SingletonScript<DoodleGameUIManager>.Instance.costEnergy(1)) {        
-	                loadLevelWithAction("Boss"+LevelIDTool.getRealPageCount(LevelUI.levelPage),1,1);
+	                loadLevelWithAction("Boss"+LevelIDTool.getRealPageCount(LevelUI.levelPage),1,LevelIDTool.getRealPageCount(LevelUI.levelPage));
 				}
 			break;
 			case "fail_normal_restart_button":
@@ -448,11 +448,11 @@ public class UIHandler : MonoBehaviour {
 			}
 		}
 		else {
-            LevelData ld = SingletonObject<GameAttribute>.instance.levels[count - 1];
+            LevelData ld = SingletonObject<GameAttribute>.instance.levels[int.Parse(levelName.Substring(5)) - 1];
             if(ld.firstIn == 0) {
 				ld.firstIn=1;
 				SingletonObject<GameAttribute>.instance.saveLevels(GameAttribute.DataType.levels);
-                Singleton<FlurryLogger>.Instance.Level_Play_First("level"+count);
+                Singleton<FlurryLogger>.Instance.Level_Play_First(levelName);
 			}
 		}
 

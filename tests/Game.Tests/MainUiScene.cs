@@ -186,6 +186,53 @@ namespace Game.Tests
             Scripted<UIManagerForMain>("UIManager", m => m.IsDestroy = true);
             Add("UIHandler", typeof(UIHandler), typeof(DoodleGameUIManager));
             Scripted<SoundManager>("SoundManager", s => s.IsDestroy = true);
+
+            // issue 7: the buttons of the main menu, level select, upgrade and shop jobs, the level buttons' looks
+            // (which LevelUI copies from buttons 2-4 and the boss buttons), the action panel's flying icons,
+            // the models' animations; then the manager, enabled again, looks up the whole scene.
+            foreach (string name in new[] { "main_upgrade_button", "main_shop_button" })
+                Ui("mainpanel/" + name, E);
+            foreach (string name in new[] { "level_boss_button", "level_button/right_level_button", "level_button/left_level_button", "level_lock/level_lock_button", "level_boss_reward/level_boss_reward_claim" })
+                Ui("levelpanel/" + name, E);
+            Each(5, "levelpanel/level_level#_button", E);
+            Each(3, "levelpanel/level_reward/level_star_reward_button#", E);
+            string[] looks = { "level_level2_button", "passed", "level_level3_button", "unlocked", "level_level4_button", "locked", "level_boss_button", "boss_locked", "level_boss2_button", "boss_unlocked", "level_boss3_button", "boss_passed" };
+            for (int i = 0; i < looks.Length; i += 2)
+                GameObject.Find(Anchor + "levelpanel/" + looks[i]).GetComponent<UISprite>().spriteName = looks[i + 1];
+            foreach (string kind in new[] { "gold", "gem" })
+                Ui("levelpanel/level_boss_reward/level_" + kind + "_reward/level_reward_" + kind + "_icon", TP);
+            foreach (string name in new[] { "upgrade_character1", "upgrade_character2/upgrade_character2_button", "upgrade_character3/upgrade_character3_button", "upgrade_property_bg/upgrade_profile_tag/upgrade_btn", "upgrade_property_bg/upgrade_profile_button", "upgrade_property_bg/upgrade_skin_button" })
+                Ui("upgradepanel/" + name, E);
+            Each(6, "upgradepanel/upgrade_property_bg/upgrade_skin_tag/upgrade_skin#/upgrade_buy_skin_#", E);
+            foreach (string tag in new[] { "character", "items", "skin" })
+                Ui("shoppanel/shop_" + tag + "/shop_" + tag + "_buy_button", E);
+            Ui("shoppanel/back_button", E);
+            Each(2, "shoppanel/shop_character_scroll/shop_item#/buy_character_#", E);
+            Each(2, "shoppanel/shop_character_scroll/shop_item#/shop_character_info_#", E);
+            Each(6, "shoppanel/shop_skin_scroll/shop_item#/buy_skin_#", E);
+            Each(6, "shoppanel/shop_skin_scroll/shop_item#/shop_skin_info_#", E);
+            Each(4, "shoppanel/shop_items_scroll/shop_item#/buy_item_#", E);
+
+            Ui("actionpanel", R, typeof(UIPanel));
+            Ui("actionpanel/energy_icon", TP, TS, typeof(UIActionEnd));
+            Each(12, "actionpanel/coins/cion#", TP, typeof(UIActionEnd));
+            Each(12, "actionpanel/gems/gem#", TP, typeof(UIActionEnd));
+            Ui("actionpanel/upgrade_atk_add_txt", TP, TA);
+            Ui("actionpanel/upgrade_hp_add_txt", TP, TA);
+            foreach (UIActionEnd end in GameObject.Find(Anchor + "actionpanel").GetComponentsInChildren<UIActionEnd>())
+            {
+                end.GetComponent<TweenPosition>().eventReceiver = end.gameObject;
+                end.GetComponent<TweenPosition>().callWhenFinished = "ActionEnd";
+            }
+            foreach (UITweener tween in GameObject.Find(Anchor.TrimEnd('/')).GetComponentsInChildren<UITweener>())
+                tween.enabled = false;
+            foreach (PlayerUIController model in GameObject.Find("ModelCamera/players").GetComponentsInChildren<PlayerUIController>())
+                foreach (string clip in Enum.GetNames(typeof(PlayerUIController.animations)))
+                    (model.animation ?? model.gameObject.AddComponent<Animation>()).AddClip(new AnimationClip(), clip);
+            Scripted<UIActionManger>("UIActionManger", m => m.IsDestroy = true);
+            GameObject manager = GameObject.Find("UIManager");
+            manager.SetActive(false);
+            manager.SetActive(true);
         }
 
         private static void Ui(string path, params Type[] types)
