@@ -260,11 +260,18 @@ public class UIManager : SingletonObject<UIManager>
 
         //教程进度
         int tutorial = SingletonObject<GameAttribute>.instance.getInt(GameAttribute.DataType.tutorial);
-        if (SingletonObject<LevelTag>.instance.isTutorial && tutorial == 1)
+        if (SingletonObject<LevelTag>.instance.isTutorial)
         {
-            SingletonObject<GameAttribute>.instance.setInt(GameAttribute.DataType.tutorial, 2);
+            //教程结束：直接回到主界面，显示普通模式的提示
+            if (tutorial == 1)
+            {
+                SingletonObject<GameAttribute>.instance.setInt(GameAttribute.DataType.tutorial, 2);
+            }
+            DoodleGameUIManager.isBack = false;
+            UIHandler.loadLevel("MainUI");
+            return;
         }
-        else if (!SingletonObject<LevelTag>.instance.isBoss && SingletonObject<LevelTag>.instance.levelId == 2 && tutorial == 3)
+        if (!SingletonObject<LevelTag>.instance.isBoss && SingletonObject<LevelTag>.instance.levelId == 2 && tutorial == 3)
         {
             SingletonObject<GameAttribute>.instance.setInt(GameAttribute.DataType.tutorial, 4);
         }

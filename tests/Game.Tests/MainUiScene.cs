@@ -206,5 +206,11 @@ namespace Game.Tests
             foreach (Type t in types)
                 go.AddComponent(t);
         }
+
+        // The menu's objects, for a test that comes to the menu from another scene.
+        internal static void BuildMenu()
+        {
+            Build();
+        }
     }
 }
