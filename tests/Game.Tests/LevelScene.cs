@@ -121,5 +121,13 @@ namespace Game.Tests
         {
             GameObject.Find("UI Root/Camera").GetComponent<UICamera>().Click(GameObject.Find(path));
         }
+
+        // A level's objects as Host.LevelLoading creates them, for a level the game loads itself.
+        protected static void Objects(System.Action more)
+        {
+            Build();
+            more();
+            Player();
+        }
     }
 }
