@@ -30,6 +30,7 @@ public class GameUnityHandler : MonoBehaviour
             Evtador.Data.CharacterData c2 = SingletonObject<GameAttribute>.instance.characters[1];
             c2.isOwned = 1;
             SingletonObject<GameAttribute>.instance.saveCharacter();
+            SingletonObject<GameAttribute>.instance.setInt(GameAttribute.DataType.isShowLTO, 0);
 
             if (SingletonObject<LevelTag>.instance.lType == LevelTag.LTYPE.main && SingletonScript<DoodleGameUIManager>.Instance.CurrentState is SpecialofferState)
             {
@@ -42,8 +43,6 @@ public class GameUnityHandler : MonoBehaviour
 
                 SingletonScript<DoodleGameUIManager>.Instance.Last();
             }
-
-            SingletonObject<GameAttribute>.instance.setInt(GameAttribute.DataType.isShowLTO, 0);
         }
     }
 }
