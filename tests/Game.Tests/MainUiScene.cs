@@ -186,6 +186,39 @@ namespace Game.Tests
             Scripted<UIManagerForMain>("UIManager", m => m.IsDestroy = true);
             Add("UIHandler", typeof(UIHandler), typeof(DoodleGameUIManager));
             Scripted<SoundManager>("SoundManager", s => s.IsDestroy = true);
+
+            // issue 8: the daily, money, energy, setting, quit, rate and special offer buttons and icons, the flying
+            // coins and gems, the music and the button sound, and "_UnityHandler" holding the game's purchase handler
+            Each(7, "dailypanel/daily_day#", E);
+            foreach (string name in new[] { "mainpanel/title/energy_bg/energy_add_button", "mainpanel/title/money1_bg/money1_add_button", "mainpanel/main_moregames_button",
+                "mainpanel/main_specialoffer_button", "energypanel/energy_buybtn/buy_energy_button", "energypanel/energy_close", "settingpanel/setting_credits_button",
+                "quitpanel/buttons/quit_yes", "quitpanel/buttons/quit_no", "quitpanel/buttons/quit_more_game",
+                "specialofferpanel/specialoffer_buynow", "specialofferpanel/specialoffer_back_button" })
+                Have(name, E);
+            if (withRatePanel)
+            {
+                Have("ratepanel/rate_yes", E);
+                Have("ratepanel/rate_quit", E);
+            }
+            Each(6, "diamondpanel/Diamond_diamondbuy_#", E);
+            Ui("diamondpanel/Diamond_icon/Diamond_money2_icon ");
+            Ui("specialofferpanel/specialoffer_success/specialoffer_good/specialoffer_goods2_icon");
+            Ui("specialofferpanel/specialoffer_success/specialoffer_good/specialoffer_goods3_icon");
+            Have("actionpanel", typeof(UIStretch), typeof(UIPanel));
+            foreach (string kind in new[] { "coins/cion", "gems/gem" })
+                for (int i = 1; i <= 12; i++)
+                {
+                    Have("actionpanel/" + kind + i, TP, typeof(UIActionEnd));
+                    TweenPosition tween = GameObject.Find(Anchor + "actionpanel/" + kind + i).GetComponent<TweenPosition>();
+                    tween.enabled = false;
+                    tween.eventReceiver = tween.gameObject;
+                    tween.callWhenFinished = "ActionEnd";
+                }
+            SoundManager sound = GameObject.Find("SoundManager").GetComponent<SoundManager>();
+            sound.bgmSound = sound.gameObject.AddComponent<AudioSource>();
+            sound.bgmSound.clip = new AudioClip();
+            sound.sound_List.Add(new SoundManager.SoundGroup { soundName = "Button", audioClip = new AudioClip() });
+            Add("_UnityHandler", typeof(UnityHandler), typeof(GameUnityHandler));
         }
 
         private static void Ui(string path, params Type[] types)
@@ -205,6 +238,23 @@ namespace Game.Tests
             GameObject go = GameObject.Find(path) ?? Add(path);
             foreach (Type t in types)
                 go.AddComponent(t);
+        }
+
+        // The rate screen asks a new player on the first visit, over the daily reward; only a test that sets this builds it.
+        protected static bool withRatePanel;
+
+        protected MainUiTest()
+        {
+            withRatePanel = false;
+        }
+
+        // Adds to an object under the anchor only the components it lacks.
+        private static void Have(string path, params Type[] types)
+        {
+            GameObject go = GameObject.Find(Anchor + path) ?? Add(Anchor + path);
+            foreach (Type t in types)
+                if (go.GetComponent(t) == null)
+                    go.AddComponent(t);
         }
     }
 }
