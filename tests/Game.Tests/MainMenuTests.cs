@@ -11,19 +11,9 @@ namespace Game.Tests
     {
         private const string Level = "levelpanel/", Upgrade = "upgradepanel/upgrade_property_bg/", Shop = "shoppanel/";
 
-        private static GameAttribute Profile
-        {
-            get { return SingletonObject<GameAttribute>.instance; }
-        }
-
         private static UIManagerForMain Menu
         {
             get { return SingletonObject<UIManagerForMain>.instance; }
-        }
-
-        private static string Kept(Data type)
-        {
-            return Model.Instance.dataModel.SelectAll<MarioAttribute>().Single(a => a.id == type.ToString()).value;
         }
 
         private static string Sprite(string path)

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using jalriNor.Excel;
 using jalriNor.UI;
 using UnityEngine;
 using Xunit;
@@ -23,6 +25,17 @@ namespace Game.Tests
             Host.LevelLoading = level => { if (level == "MainUI") Build(); };
             Application.LoadLevel("MainUI");
             Host.Run(4);
+        }
+
+        protected static GameAttribute Profile
+        {
+            get { return SingletonObject<GameAttribute>.instance; }
+        }
+
+        // A profile value as the database keeps it.
+        protected static string Kept(GameAttribute.DataType type)
+        {
+            return Model.Instance.dataModel.SelectAll<MarioAttribute>().Single(a => a.id == type.ToString()).value;
         }
 
         // A tap on a button under the anchor, through the UI camera.

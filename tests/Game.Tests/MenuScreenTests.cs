@@ -10,16 +10,6 @@ namespace Game.Tests
 {
     public class MenuScreenTests : MainUiTest
     {
-        private static GameAttribute Profile
-        {
-            get { return SingletonObject<GameAttribute>.instance; }
-        }
-
-        private static string Kept(Data type)
-        {
-            return Model.Instance.dataModel.SelectAll<MarioAttribute>().Single(a => a.id == type.ToString()).value;
-        }
-
         private static int[] Money()
         {
             return new[] { Profile.getInt(Data.gold), Profile.getInt(Data.gem) };

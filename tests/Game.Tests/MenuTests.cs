@@ -8,16 +8,6 @@ namespace Game.Tests
 {
     public class MenuTests : MainUiTest
     {
-        private static GameAttribute Profile
-        {
-            get { return SingletonObject<GameAttribute>.instance; }
-        }
-
-        private static string Kept(Data type)
-        {
-            return Model.Instance.dataModel.SelectAll<MarioAttribute>().Single(a => a.id == type.ToString()).value;
-        }
-
         [Fact]
         public void NewPlayerProfileIsCreatedAndKeptAfterARestart()
         {
