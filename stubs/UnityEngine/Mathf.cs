@@ -1,4 +1,4 @@
-// Stand-in for Unity's Mathf, Random, Color, Rect, Bounds and AnimationCurve.
+// Stand-in for Unity's Mathf, Random, Color, Rect and Bounds.
 using System;
 
 namespace UnityEngine
