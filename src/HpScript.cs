@@ -48,6 +48,8 @@ public class HpScript : MonoBehaviour
 
     public void subtractHp(int value)
     {
+        //同一帧里多颗子弹打中已死的怪物
+        if (currentHp <= 0) return;
         currentHp -= value;
         if (currentHp <= 0)
         {
