@@ -49,19 +49,10 @@ public class Monster : ItemBaseScript
         on_saveMe -= saveMe;
     }
 
-    //活着，游戏进行中且没有暂停
-    protected bool isActing
-    {
-        get
-        {
-            return behaviorType != BehaviorType.dead &&
-                !SingletonScript<SingletonAttribute>.Instance.isPaused && SingletonScript<SingletonAttribute>.Instance.isPlaying;
-        }
-    }
-
     public virtual void Update()
     {
-        if (behavior != null && isActing)
+        if (behavior != null && behaviorType != BehaviorType.dead &&
+            !SingletonScript<SingletonAttribute>.Instance.isPaused && SingletonScript<SingletonAttribute>.Instance.isPlaying)
             behavior.Update();
 
         if (SingletonScript<SingletonAttribute>.Instance.isPaused && !isInPauseState)
@@ -74,16 +65,6 @@ public class Monster : ItemBaseScript
             isInPauseState = false;
             startAnimation();
         }
-    }
-
-    //朝目标走，面向前进方向
-    protected void walkTo(Vector3 target)
-    {
-        Vector3 look = target;
-        look.y = transform.position.y;
-        if (look != transform.position)
-            transform.LookAt(look);
-        transform.position = Vector3.MoveTowards(transform.position, target, moveSpeed * Time.deltaTime);
     }
 
     public void stopAnimation()

@@ -60,10 +60,11 @@ namespace Game.Tests
         public void MonsterHurtsThePlayerOnTouchAndDiesToItsBulletsGivingBackItsHpBar()
         {
             LoadLevel("level3", Monsters);
-            Mushroom mushroom = Monster<Mushroom>("monsters/Mushroom", new Vector3(2, 0, 10), m => m.GetComponent<HpScript>().id = 1043);
+            Monster mushroom = Monster<Monster>("monsters/Mushroom", new Vector3(2, 0, 10), m => m.GetComponent<HpScript>().id = 1043);
             Host.Step();
             Transform bar = GameObject.Find(Bar).transform, hp = GameObject.Find(Bar + "/hp").transform;
             Vector3 barAt = bar.position;
+            mushroom.transform.position += Vector3.right;
             Host.Run(0.5f);
             Assert.NotEqual(barAt, bar.position);
             Assert.Equal(50, mushroom.GetComponent<HpScript>().currentHp);
@@ -88,7 +89,7 @@ namespace Game.Tests
             Assert.Equal("234/250", Text(Health));
 
             // the next monster takes the bar back, full
-            Monster<Kela>("monsters/Kela", new Vector3(-5, 0, 20), m => m.GetComponent<HpScript>().id = 1043);
+            Monster<Monster>("monsters/Kela", new Vector3(-5, 0, 20), m => m.GetComponent<HpScript>().id = 1043);
             Host.Step();
             Assert.Same(hp, GameObject.Find(Bar + "/hp").transform);
             Assert.Equal(1, hp.localScale.x);
@@ -248,41 +249,6 @@ namespace Game.Tests
             Assert.NotEqual(new Vector3(0, 0, 10), boss.transform.position);
             Click(Anchor + "/failpanel/fail_continue_button");
             Assert.Equal(new Vector3(0, 0, 10), boss.transform.position);
-        }
-
-        [Fact]
-        public void MushroomPacesKelaChasesWithinSightAndDragonFliesAllHeldByPause()
-        {
-            LoadLevel("level3", Monsters);
-            Transform player = GameObject.Find("player").transform;
-            Mushroom mushroom = Monster<Mushroom>("monsters/Mushroom", new Vector3(-4, 0, 0), m => m.GetComponent<HpScript>().id = 1011);
-            Kela kela = Monster<Kela>("monsters/Kela", new Vector3(12, 0, 3), m => m.GetComponent<HpScript>().id = 1021);
-            Dragon dragon = Monster<Dragon>("monsters/Dragon", new Vector3(0, 1, 12), m => m.GetComponent<HpScript>().id = 1031);
-            Host.Run(1);
-            Assert.Equal(new Vector3(-4, 0, 2), mushroom.transform.position);
-            Assert.Equal(new Vector3(0, 3, 12), dragon.transform.position);
-            Assert.Equal(new Vector3(12, 0, 3), kela.transform.position);
-            Host.Run(1.5f);
-            Assert.Equal(new Vector3(-4, 0, 3), mushroom.transform.position);
-            Assert.Equal(new Vector3(0, 2, 12), dragon.transform.position);
-            Host.Run(2);
-            Assert.Equal(new Vector3(-4, 0, 1), mushroom.transform.position);
-
-            player.position = new Vector3(6, 0, 3);
-            Host.Run(1);
-            Assert.Equal(new Vector3(10, 0, 3), kela.transform.position);
-            Assert.Equal(Vector3.left, kela.transform.forward);
-
-            SingletonScript<SingletonAttribute>.Instance.isPaused = true;
-            Host.Step();
-            Vector3[] at = { mushroom.transform.position, kela.transform.position, dragon.transform.position };
-            Host.Run(1);
-            Assert.Equal(at, new[] { mushroom.transform.position, kela.transform.position, dragon.transform.position });
-            SingletonScript<SingletonAttribute>.Instance.isPaused = false;
-
-            player.position = new Vector3(-10, 0, 3);
-            Host.Run(3);
-            Assert.Equal(new Vector3(12, 0, 3), kela.transform.position);
         }
 
         [Fact]
