@@ -20,28 +20,6 @@ namespace Game.Tests
             get { return SingletonScript<FastAttribute>.Instance; }
         }
 
-        private static GameAttribute Profile
-        {
-            get { return SingletonObject<GameAttribute>.instance; }
-        }
-
-        private static string Kept(Data type)
-        {
-            return Model.Instance.dataModel.SelectAll<MarioAttribute>().Single(a => a.id == type.ToString()).value;
-        }
-
-        private static GameObject Item<T>(string name) where T : ItemBaseScript
-        {
-            GameObject item = Add("items/" + name, typeof(BoxCollider), typeof(T));
-            item.GetComponent<BoxCollider>().isTrigger = true;
-            return item;
-        }
-
-        private static void Touch(GameObject item)
-        {
-            item.SendMessage("OnTriggerEnter", GameObject.Find("player").GetComponent<CharacterController>());
-        }
-
         // The level's end is reached; the next level is played or the result is up.
         private static void Win()
         {

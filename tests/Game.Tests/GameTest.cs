@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +23,17 @@ namespace Game.Tests
         {
             Assert.Empty(Host.Errors);
             Host.Reset();
+        }
+
+        protected static GameAttribute Profile
+        {
+            get { return SingletonObject<GameAttribute>.instance; }
+        }
+
+        // A profile value as the database keeps it.
+        protected static string Kept(GameAttribute.DataType type)
+        {
+            return Model.Instance.dataModel.SelectAll<jalriNor.Excel.MarioAttribute>().Single(a => a.id == type.ToString()).value;
         }
 
         // An object as a scene holds it: created inactive under its parent path, set up, then activated.

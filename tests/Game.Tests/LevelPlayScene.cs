@@ -62,21 +62,6 @@ namespace Game.Tests
             Scripted<UIActionManger>("UIActionManger", m => m.IsDestroy = true);
         }
 
-        protected static GameObject Item<T>(string name, Vector3 position) where T : Component
-        {
-            GameObject item = Add("items/" + name, typeof(BoxCollider));
-            item.GetComponent<BoxCollider>().isTrigger = true;
-            item.transform.position = position;
-            item.AddComponent<T>();
-            return item;
-        }
-
-        // The physics' trigger message from a part of the player ("player" is its controller's collider).
-        protected static void Touch(GameObject item, string part = "player")
-        {
-            item.SendMessage("OnTriggerEnter", GameObject.Find(part).GetComponent<Collider>());
-        }
-
         // The physics' collision message, the contact's normal pointing up (1) or down (-1).
         protected static void Collide(GameObject item, float normalY)
         {

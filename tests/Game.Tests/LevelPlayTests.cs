@@ -11,7 +11,6 @@ namespace Game.Tests
     public class LevelPlayTests : LevelPlayScene
     {
         private const string Coins = Title + "/game（normal)_game_money_number_txt";
-        private const string Health = Title + "/game（normal)_hp_bg/game（normal)_hp_txt";
         private const string Bullets = Title + "/game（normal)_attack_bg/game（normal)_attack_count_txt";
         private const string Pause = Hud + "/game（normal)_purse_button";
 

@@ -10,6 +10,7 @@ namespace Game.Tests
         protected const string Anchor = "UI Root/Camera/Anchor";
         protected const string Hud = Anchor + "/game（normal)panel";
         protected const string Title = Hud + "/game（normal)_title";
+        protected const string Health = Title + "/game（normal)_hp_bg/game（normal)_hp_txt";
 
         // Loads a level ("level"+n, "Boss"+n, "Tutorial1"...) and lets its loading panel run out; `more`
         // adds the objects of that kind of level before the player is placed.
@@ -109,6 +110,21 @@ namespace Game.Tests
             child.transform.parent = parent.transform;
             child.transform.localPosition = Vector3.zero;
             return child;
+        }
+
+        protected static GameObject Item<T>(string name, Vector3 position = default(Vector3)) where T : Component
+        {
+            GameObject item = Add("items/" + name, typeof(BoxCollider));
+            item.GetComponent<BoxCollider>().isTrigger = true;
+            item.transform.position = position;
+            item.AddComponent<T>();
+            return item;
+        }
+
+        // The physics' trigger message from a part of the player ("player" is its controller's collider).
+        protected static void Touch(GameObject item, string part = "player")
+        {
+            item.SendMessage("OnTriggerEnter", GameObject.Find(part).GetComponent<Collider>());
         }
 
         protected static string Text(string path)

@@ -27,17 +27,6 @@ namespace Game.Tests
             Host.Run(4);
         }
 
-        protected static GameAttribute Profile
-        {
-            get { return SingletonObject<GameAttribute>.instance; }
-        }
-
-        // A profile value as the database keeps it.
-        protected static string Kept(GameAttribute.DataType type)
-        {
-            return Model.Instance.dataModel.SelectAll<MarioAttribute>().Single(a => a.id == type.ToString()).value;
-        }
-
         // A tap on a button under the anchor, through the UI camera.
         protected static void Click(string path)
         {

@@ -9,13 +9,6 @@ namespace Game.Tests
     // A level's monsters, the boss levels "Boss3" and "Boss4" from their first frame to their win, and a launcher's bullet.
     public class MonsterTests : BossScene
     {
-        private const string Health = Title + "/game（normal)_hp_bg/game（normal)_hp_txt";
-
-        private static GameAttribute Profile
-        {
-            get { return SingletonObject<GameAttribute>.instance; }
-        }
-
         // The player's bullet reaching a monster, as the physics would tell it.
         private static void Shoot(Monster monster)
         {

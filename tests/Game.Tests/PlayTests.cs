@@ -12,20 +12,6 @@ namespace Game.Tests
 {
     public class PlayTests : LevelScene
     {
-        private const string Health = Title + "/game（normal)_hp_bg/game（normal)_hp_txt";
-
-        private static GameObject Item<T>(string name) where T : ItemBaseScript
-        {
-            GameObject item = Add("items/" + name, typeof(BoxCollider), typeof(T));
-            item.GetComponent<BoxCollider>().isTrigger = true;
-            return item;
-        }
-
-        private static void Touch(GameObject item)
-        {
-            item.SendMessage("OnTriggerEnter", GameObject.Find("player").GetComponent<CharacterController>());
-        }
-
         // A spike under the player hits it each time its blink ends, until the fail panel opens.
         private static void Die(GameObject spike)
         {

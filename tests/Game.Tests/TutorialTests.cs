@@ -9,8 +9,6 @@ namespace Game.Tests
 {
     public class TutorialTests : TutorialScene
     {
-        private const string Health = Title + "/game（normal)_hp_bg/game（normal)_hp_txt";
-
         // Jump, and jump again in the air.
         private static void DoubleJump()
         {
