@@ -207,7 +207,7 @@ namespace UnityEngine
                 return copy;
             }
             if (value != null && value.GetType().IsClass && !(value is string) && !(value is Delegate) && !(value is Object)
-                && (value.GetType().IsSerializable || value.GetType().Assembly == typeof(Object).Assembly))
+                && (value.GetType().IsDefined(typeof(SerializableAttribute), false) || value.GetType().Assembly == typeof(Object).Assembly))
                 return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
             return value;
         }
