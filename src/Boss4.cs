@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Boss4的行为：待机后朝主角滚动，滚完或撞到削り、别的Boss后虚弱，虚弱时能被打中
+/// Boss4的行为：待机后朝主角滚动，滚完或撞到装饰物、别的Boss后虚弱，虚弱时能被打中
 /// </summary>
 public class Boss4 : MonsterBehavior
 {
@@ -81,13 +81,7 @@ public class Boss4 : MonsterBehavior
     //待机时走回平台中心
     protected virtual void idleMove()
     {
-        moveTo(boss.platformCenter);
-    }
-
-    protected void moveTo(Vector3 target)
-    {
-        target.y = boss.transform.position.y;
-        boss.transform.position = Vector3.MoveTowards(boss.transform.position, target, boss.moveSpeed * Time.deltaTime);
+        moveTo(boss, boss.platformCenter);
     }
 
     private void changeState(State s, string animation)

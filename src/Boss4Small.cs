@@ -9,6 +9,6 @@ public class Boss4Small : Boss4
 
     protected override void idleMove()
     {
-        moveTo(boss.player.transform.position);
+        moveTo(boss, boss.player.transform.position);
     }
 }

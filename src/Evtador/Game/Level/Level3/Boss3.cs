@@ -46,7 +46,7 @@ namespace Evtador.Game.Level.Level3
             {
                 case State.idle:
                     //回到平台中心，面向主角
-                    moveTo(boss.platformCenter);
+                    moveTo(boss, boss.platformCenter);
                     lookAtPlayer();
                     if (time >= boss.attackInterval)
                     {
@@ -82,7 +82,7 @@ namespace Evtador.Game.Level.Level3
                     }
                     break;
                 case State.attack2:
-                    moveTo(boss.player.transform.position);
+                    moveTo(boss, boss.player.transform.position);
                     lookAtPlayer();
                     if (time >= boss.attack2Time)
                     {
@@ -113,12 +113,6 @@ namespace Evtador.Game.Level.Level3
             state = s;
             time = 0;
             boss.aniM.play(animation);
-        }
-
-        private void moveTo(Vector3 target)
-        {
-            target.y = boss.transform.position.y;
-            boss.transform.position = Vector3.MoveTowards(boss.transform.position, target, boss.moveSpeed * Time.deltaTime);
         }
 
         private void lookAtPlayer()
