@@ -75,7 +75,7 @@ public class LevelTag : SingletonObject<LevelTag>
                     else
                     {
                         string tmp = Application.loadedLevelName.Substring(5);
-                        id = int.Parse(tmp);
+                        int.TryParse(tmp, out id);
                     }
                 }
             }

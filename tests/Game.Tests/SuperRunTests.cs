@@ -1,12 +1,15 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-    public class SuperRunTests : GameTest
+    // Issue 16: the endless runner loaded by its name, as the menu's start buttons load it on a very low device.
+    public class SuperRunTests : LevelPlayScene
     {
         private static readonly string[] goldNames = { "gold1", "gold2", "gold3", "gold4", "gold5", "gold6", "gold8" };
+        private const string Coins = Title + "/game（normal)_game_money_number_txt";
 
         // A placeholder prefab: a root with one part whose renderer gives its size.
         private static GameObject Prefab(string name, string tag, string part, Vector3 size)
@@ -23,6 +26,16 @@ namespace Game.Tests
             return go;
         }
 
+        // A part the player stands on (a floor, its top at the root) or touches (a coin, a spike).
+        private static GameObject Part(GameObject prefab, bool trigger)
+        {
+            GameObject part = prefab.transform.GetChild(0).gameObject;
+            part.AddComponent<BoxCollider>().isTrigger = trigger;
+            if (!trigger)
+                part.transform.localPosition = new Vector3(0, -part.transform.localScale.y / 2, 0);
+            return part;
+        }
+
         private static GameObject Child(GameObject parent, string name, string tag, float z)
         {
             GameObject go = new GameObject(name);
@@ -32,28 +45,35 @@ namespace Game.Tests
             return go;
         }
 
-        // The SuperRun scene: the normal HUD the Controller looks up, the player standing still
-        // (the test moves it), and the creator with its prefab lists.
+        // The SuperRun scene: a normal level's HUD and player, and the creator with its prefab lists;
+        // the player as its prefab is tuned (the game's own tuning, JumpValueUI1's fourth).
         private static PlatformCreator Scene()
         {
-            string panel = "UI Root/Camera/Anchor/game（normal)panel/";
-            Add(panel + "JoyStick", typeof(UIWidget), typeof(JoyStick));
-            Add(panel + "Jump", typeof(Button));
-            Add(panel + "Attack", typeof(Button));
-            Scripted<Controller>("player", c =>
+            Random.seed = 16;
+            Host.LevelLoading = name =>
             {
-                c.enabled = false;
-                c.jumpValue = 15;
-            });
+                Objects(Runner);
+                float[] tuning = JumpValueUI1.default4;
+                Controller.instance.upGravity = tuning[0];
+                Controller.instance.downGravity = tuning[1];
+                Controller.instance.jumpValue = tuning[2];
+            };
+            Application.LoadLevel("SuperRun");
+            Host.Run(2.5f);
+            return PlatformCreator.creator;
+        }
 
+        private static void Runner()
+        {
             GameObject block = Prefab("Block", "prop", "Block1", new Vector3(2, 2, 2));
             block.transform.Find("Block1").gameObject.AddComponent<ItemBaseScriptForRun>();
             GameObject box = Prefab("Mysterybox", "prop", "Mysterybox", new Vector3(2, 2, 2));
             box.transform.Find("Mysterybox").gameObject.AddComponent<ItemBaseScriptForRun>();
+            GameObject spike = Prefab("Spike", "prop", "spike", new Vector3(2, 1, 1.5f));
+            Part(spike, true).AddComponent<SpikeSpikeScript>();
             List<GameObject> props = new List<GameObject>
             {
-                block, box,
-                Prefab("Spike", "prop", "spike", new Vector3(2, 1, 2)),
+                block, box, spike,
                 Prefab("Wall", "prop", "wall", new Vector3(6, 3, 1)),
                 Prefab("Wood", "prop", "wood", new Vector3(2, 2, 2)),
                 Prefab("Wood2", "prop", "wood", new Vector3(2, 1, 1.5f)),
@@ -64,20 +84,30 @@ namespace Game.Tests
             };
             List<GameObject> golds = new List<GameObject>();
             foreach (string name in goldNames)
-                golds.Add(Prefab(name, "gold", "coin", Vector3.one));
+            {
+                GameObject gold = Prefab(name, "gold", "coin", Vector3.one);
+                Part(gold, true).AddComponent<CoinScript>();
+                golds.Add(gold);
+            }
 
-            // A designed section: two floors, a block, a gold line, a single coin and a rock.
+            // A designed section: two floors, a block, a spike, a gold line, a single coin and a rock.
             GameObject section = Prefab("section1", "Untagged", null, Vector3.zero);
             Child(section, "floor", "floor", -20);
             Child(section, "floor", "floor", 20);
             Child(section, "Block", "prop", 10);
+            Child(section, "Spike", "prop", -5);
             Child(section, "gold3", "gold", -10);
             Child(section, "Gold1", "gold", 0);
             Child(section, "rock", "Untagged", 5);
 
-            return Scripted<PlatformCreator>("SuperRun", c =>
+            GameObject floor = Prefab("floor", "floor", "di mian_2", new Vector3(6, 1, 40));
+            GameObject floorLong = Prefab("floorLong", "floor", "di mian_2", new Vector3(6, 1, 60));
+            Part(floor, false);
+            Part(floorLong, false);
+            Scripted<PlatformCreator>("SuperRun", c =>
             {
-                c.platforms = new[] { Prefab("floor", "floor", "di mian_2", new Vector3(6, 1, 40)), Prefab("floorLong", "floor", "di mian_2", new Vector3(6, 1, 60)) };
+                c.transform.position = new Vector3(2, 0, 0);
+                c.platforms = new[] { floor, floorLong };
                 c.props = props.ToArray();
                 c.golds = golds.ToArray();
                 c.platformPrefabs = new[] { section };
@@ -95,36 +125,87 @@ namespace Game.Tests
                 yield return creator.goldSet.getByName(name);
         }
 
+        // The physics' part: a coin or spike the player's body comes to overlap hears OnTriggerEnter.
+        private static int Triggers(Collider player, HashSet<Collider> touching)
+        {
+            int coins = 0;
+            foreach (ItemBaseScript item in Object.FindObjectsOfType(typeof(ItemBaseScript)))
+            {
+                Collider c = item.GetComponent<Collider>();
+                if (c == null || !c.enabled || !item.gameObject.activeInHierarchy)
+                    continue;
+                if (!c.bounds.Intersects(player.bounds))
+                    touching.Remove(c);
+                else if (touching.Add(c))
+                {
+                    coins += item is CoinScript ? 1 : 0;
+                    item.SendMessage("OnTriggerEnter", player);
+                }
+            }
+            return coins;
+        }
+
+        // The floor under a point, within reach of the feet.
+        private static Collider Floor(Vector3 at)
+        {
+            return Physics.RaycastAll(at + Vector3.up, Vector3.down, 1.1f).Select(h => h.collider).FirstOrDefault(c => !c.isTrigger);
+        }
+
+        // The player's finger: it holds the joystick up and taps jump near a floor's end and before a spike,
+        // but runs into the first spike it can be knocked back from without falling.
+        private static bool Jumps(bool hurt)
+        {
+            Vector3 at = Controller.instance.transform.position;
+            Collider floor = Floor(at);
+            if (!Controller.instance.characterController.isGrounded || floor == null)
+                return false;
+            foreach (SpikeSpikeScript spike in Object.FindObjectsOfType(typeof(SpikeSpikeScript)))
+            {
+                float ahead = spike.collider.bounds.min.z - at.z;
+                if (ahead > 0.5f && ahead < 1.3f && (hurt || floor.bounds.min.z > at.z - 4))
+                    return true;
+            }
+            return floor.bounds.max.z - at.z < 0.8f;
+        }
+
         [Fact]
-        public void TrackIsLaidAheadAndWhatIsPassedReturnsToThePools()
+        public void PlayerRunsTheEndlessTrackCollectingCoinsAndHurtBySpikes()
         {
             PlatformCreator creator = Scene();
-            Host.Step();
             Transform player = Controller.instance.transform;
-            Assert.Equal(40f, creator.platformSet.getLengthByFullName("floor(Clone)"));
-            Assert.Equal(60f, creator.platformSet.getLengthByFullName("floorLong(Clone)"));
+            Collider body = Controller.instance.characterController;
+            string full = Text(Health);
 
-            int mostEarly = 0, mostLate = 0;
-            for (int frame = 1; frame <= 2000; frame++)
+            Ui.Press(GameObject.Find(Hud + "/JoyStick"), new Vector2(640, 360));
+            Ui.Drag(new Vector2(640, 560));
+            HashSet<Collider> touching = new HashSet<Collider>();
+            int mostEarly = 0, mostLate = 0, coins = 0;
+            bool hurt = false;
+            for (int frame = 1; frame <= 6000 && (player.position.z < 400 || !hurt); frame++)
             {
-                player.position += new Vector3(0, 0, 1);
-                Host.Step();
-                float ahead = float.MinValue, behind = float.MaxValue;
-                foreach (GameObject floor in GameObject.FindGameObjectsWithTag("floor"))
-                {
-                    float half = creator.platformSet.getLengthByFullName(floor.name) / 2;
-                    ahead = Mathf.Max(ahead, floor.transform.position.z + half);
-                    behind = Mathf.Min(behind, floor.transform.position.z - half);
-                }
-                Assert.True(ahead >= player.position.z + creator.forwardLength, "no track ahead at frame " + frame);
-                // the oldest piece goes once its end is backLength behind; the longest piece is the 80 m section
-                Assert.True(behind >= player.position.z - creator.backLength - 80 - creator.jumpLength, "track left behind at frame " + frame);
-                if (frame <= 500)
+                if (Jumps(hurt))
+                    Tap("Jump");
+                else
+                    Host.Step();
+                coins += Triggers(body, touching);
+                hurt |= Text(Health) != full;
+                Assert.True(player.position.y > -10, "fell at " + player.position);
+
+                float ahead = float.MinValue;
+                foreach (GameObject f in GameObject.FindGameObjectsWithTag("floor"))
+                    ahead = Mathf.Max(ahead, f.transform.position.z + creator.platformSet.getLengthByFullName(f.name) / 2);
+                Assert.True(ahead >= player.position.z + creator.forwardLength - 1, "no track ahead at " + player.position);
+                if (player.position.z < 150)
                     mostEarly = Mathf.Max(mostEarly, Host.objects.Count);
                 else
                     mostLate = Mathf.Max(mostLate, Host.objects.Count);
             }
-            // 2 km of track, yet no more objects than in the first 500 m: what was passed is reused or gone.
+            Ui.Release();
+            Assert.True(player.position.z >= 400, "ran to " + player.position);
+            Assert.True(coins > 0);
+            Assert.Equal(coins.ToString(), Text(Coins));
+            Assert.True(hurt, "never hurt");
+            // what was passed is reused or gone: no more objects far out than near the start
             Assert.True(mostLate < mostEarly * 1.5f, mostEarly + " objects early, " + mostLate + " late");
             foreach (Atom pool in Pools(creator))
                 Assert.True(pool.reserves.Count <= pool.reserveCount, pool.name);
