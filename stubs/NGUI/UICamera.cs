@@ -2,6 +2,7 @@
 // the host or a test touches an object through Press, Drag, Release or Click; the touched
 // object gets NGUI's messages (OnPress(bool), OnDrag(Vector2), OnClick) while useTouch is on,
 // with current, currentCamera, currentTouch and currentTouchID set for the time of the message.
+// NGUI finds the touched object by its collider: an object whose collider is disabled takes no touch.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -32,7 +33,7 @@ public class UICamera : MonoBehaviour
     // A finger (touchID) goes down on target at the screen point pos.
     public void Press(GameObject target, Vector2 pos, int touchID = 0)
     {
-        if (!enabled || !useTouch)
+        if (!enabled || !useTouch || (target != null && target.collider != null && !target.collider.enabled))
             return;
         MouseOrTouch touch = new MouseOrTouch { pos = pos, pressed = target };
         touches[touchID] = touch;

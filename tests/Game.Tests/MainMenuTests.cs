@@ -109,6 +109,8 @@ namespace Game.Tests
             Assert.Equal("Episode 1 competed!", Text(Level + "level_boss_reward/level_reward_boss_title"));
             Assert.Equal(new[] { "1000", "10" }, new[] { Text(Level + "level_boss_reward/level_gold_reward/level_reward_gold_count"), Text(Level + "level_boss_reward/level_gem_reward/level_reward_gem_count") });
             Click(Level + "level_reward/level_star_reward_button2");
+            // the grey 15-star reward's collider is off: a tap on it pays nothing
+            Click(Level + "level_reward/level_star_reward_button3");
             Click(Level + "level_boss_reward/level_boss_reward_claim");
             Assert.False(Shown(Level + "level_boss_reward"));
             Assert.Equal(new[] { "2000", "25" }, new[] { Kept(Data.gold), Kept(Data.gem) });
