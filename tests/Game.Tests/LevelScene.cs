@@ -59,6 +59,7 @@ namespace Game.Tests
             Add(Anchor + "/successpanel/success_exp_number_txt", typeof(UILabel));
             for (int i = 1; i <= 3; i++)
                 Add(Anchor + "/successpanel/success_star" + i);
+            GameObject.Find(Anchor + "/successpanel").SetActiveRecursively(false);
             Scripted<SoundManager>("SoundManager", s => s.IsDestroy = true);
             Add("UIManager", typeof(UIManager), typeof(UIHandler), typeof(DoodleGameUIManager));
 

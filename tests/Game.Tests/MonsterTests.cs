@@ -128,6 +128,7 @@ namespace Game.Tests
             Until(() => Playing(boss, "weak"));
             Assert.False(weapon.enabled);
 
+            Assert.Null(GameObject.Find(Anchor + "/successpanel"));
             Kill(boss);
             Assert.Equal(0, hp.currentHp);
             Assert.True(Playing(boss, "dead"));
@@ -174,6 +175,7 @@ namespace Game.Tests
             Boss4Monster[] quarters = Enumerable.Range(0, 4).Select(i => Find<Boss4Monster>("boss4_2_" + i)).ToArray();
             Kill(quarters.Take(3).ToArray());
             Assert.True(SingletonScript<LevelAttribute>.Instance.isPlaying);
+            Assert.Null(GameObject.Find(Anchor + "/successpanel"));
             Kill(quarters[3]);
             Assert.NotNull(GameObject.Find(Anchor + "/successpanel"));
             Assert.Equal(1, Profile.bossLevels[3].isPassed);
