@@ -1,7 +1,8 @@
 // Stand-in for the phone's platform SDK (DoodlePlatform): ads never show; billing records each
-// request and never reports a purchase; toasts are recorded; the notification switch is kept in
-// persistentDataPath as the phone keeps it; the server time is this machine's clock in seconds
-// since 1970, answered a frame later with GetServerTime to "_UnityHandler" as the phone does.
+// request and never reports a purchase; toasts, rate and more games requests are recorded; the
+// notification switch is kept in persistentDataPath as the phone keeps it; the server time is this
+// machine's clock in seconds since 1970, answered a frame later with GetServerTime to
+// "_UnityHandler" as the phone does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,9 +10,11 @@ using UnityEngine;
 
 public static class DoodlePlatform
 {
-    // Purchase requests (product index) and toasts, in order.
+    // Purchase requests (product index), toasts and rate requests (package), in order; more games requests, counted.
     public static readonly List<int> Purchases = new List<int>();
     public static readonly List<string> Toasts = new List<string>();
+    public static readonly List<string> Rates = new List<string>();
+    public static int MoreGamesCount;
 
     private static Courier courier;
 
@@ -94,11 +97,13 @@ public static class DoodlePlatform
 
     public static void Rate(string package)
     {
+        Rates.Add(package);
         Debug.Log("DoodlePlatform Rate " + package);
     }
 
     public static void MoreGames()
     {
+        MoreGamesCount++;
         Debug.Log("DoodlePlatform MoreGames");
     }
 

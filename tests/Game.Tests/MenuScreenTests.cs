@@ -194,10 +194,13 @@ namespace Game.Tests
         public void RateMoreGamesAndQuitScreens()
         {
             withRatePanel = true;
+            DoodlePlatform.Rates.Clear();
+            DoodlePlatform.MoreGamesCount = 0;
             OpenMenu();
             Assert.IsType<RateState>(Current);
             Assert.Equal("0", Kept(Data.isNeedRate));
             Click("ratepanel/rate_yes");
+            Assert.Equal(new[] { "com.example.game" }, DoodlePlatform.Rates);
             Click("ratepanel/rate_quit");
             Assert.IsType<DailyState>(Current);
             Click("dailypanel/daily_close_button");
@@ -207,6 +210,7 @@ namespace Game.Tests
             Assert.Equal(0.36f, GameObject.Find(Anchor + "quitpanel/buttons").GetComponent<UIAnchor>().relativeOffset.y);
             Assert.True(Shown("mainpanel/main_moregames_button/main_moregames_red"));
             Click("quitpanel/buttons/quit_more_game");
+            Assert.Equal(1, DoodlePlatform.MoreGamesCount);
             Assert.Equal("0", Kept(Data.moreGameRed));
             Assert.False(Shown("mainpanel/main_moregames_button/main_moregames_red"));
             Click("quitpanel/buttons/quit_no");
