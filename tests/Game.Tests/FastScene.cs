@@ -98,7 +98,7 @@ namespace Game.Tests
             Add(Saveme + "/saveme_title/gem_bg/gem_count_txt", L);
             Add(Saveme + "/saveme_button", E);
             Add(Saveme + "/saveme_button/gem_cost_txt", L);
-            Add(Anchor + "/diamondpanel/Diamond_icon/Diamond_money2_number_txt ", L);
+            MainUiTest.GemShop();
             for (int i = 1; i <= 8; i++)
             {
                 Add(Reward + i + "/fast result_level1_txt", L);

@@ -116,6 +116,11 @@ namespace Game.Tests
             Assert.Equal(0, Profile.getInt(Data.gem));
             Die();
             Assert.Equal("8", Text(Saveme + "/saveme_button/gem_cost_txt"));
+            // without the gems save me is refused and the gem shop opens
+            Click(Saveme + "/saveme_button");
+            Assert.Equal("0", Kept(Data.gem));
+            Assert.False(Run.isPlaying);
+            Assert.Equal("0", Text(Anchor + "/diamondpanel/Diamond_icon/Diamond_money2_number_txt "));
         }
 
         [Fact]

@@ -163,10 +163,7 @@ namespace Game.Tests
             Each(6, "coinpanel/coin_coinbuy_#/coin_coin#_buy_number_txt", L);
             Each(6, "coinpanel/coin_coinbuy_#/coin_coin#_buy_price_txt", L);
             Ui("coinpanel/coin_buy_close", E);
-            foreach (string name in new[] { "Diamond_money1_number_txt", "Diamond_money2_number_txt " })
-                Ui("diamondpanel/Diamond_icon/" + name, L);
-            Each(6, "diamondpanel/Diamond_diamondbuy_#/Diamond_coin#_buy_number_txt", L);
-            Each(6, "diamondpanel/Diamond_diamondbuy_#/Diamond_diamond#_price_button_txt", L);
+            GemShop();
             Ui("diamondpanel/Diamond_diamond_buy_close", E);
 
             Ui("loadingpanel", typeof(GameObjectPoolRegister));
@@ -286,6 +283,15 @@ namespace Game.Tests
             GameObject go = GameObject.Find(path) ?? Add(path);
             foreach (Type t in types)
                 go.AddComponent(t);
+        }
+
+        // The gem shop's labels that DiamondUI.inDiamond fills, in the menu and in a level.
+        internal static void GemShop()
+        {
+            foreach (string name in new[] { "Diamond_money1_number_txt", "Diamond_money2_number_txt " })
+                Ui("diamondpanel/Diamond_icon/" + name, L);
+            Each(6, "diamondpanel/Diamond_diamondbuy_#/Diamond_coin#_buy_number_txt", L);
+            Each(6, "diamondpanel/Diamond_diamondbuy_#/Diamond_diamond#_price_button_txt", L);
         }
 
         // The menu's objects, for a test that comes to the menu from another scene.
