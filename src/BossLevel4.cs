@@ -67,6 +67,7 @@ public class BossLevel4 : MonoBehaviour
         {
             GameObject b = bosses[start + i];
             b.transform.position = position + Vector3.right * (i - (count - 1) / 2f) * 2;
+            b.GetComponent<Monster>().position = b.transform.position;
             b.SetActiveRecursively(true);
             b.GetComponent<HpScript>().reset();
         }

@@ -70,6 +70,7 @@ public class CameraLookAt : MonoBehaviour
         currentDistance = distance;
         currentAngle = angle;
         isFollow = true;
+        Controller.instance.setExpectedForward(forward, true);
     }
 
     /// <summary>

@@ -270,6 +270,10 @@ public class Controller : MonoBehaviour
 		animationManager.aState = animationManager.Idle;
 		animationManager.aState();
 		StopAllCoroutines();
+		isInInvincible = inStopCheck = false;
+		iTween.Stop(body);
+		iTween.Stop(hat);
+		body.renderer.material.color = hat.renderer.material.color = new Color(1f,1f,1f,1f);
 		StartCoroutine(UpdateAction());
 		moveDir.Set(0, 0, 0);
 		iTween.Stop(gameObject);

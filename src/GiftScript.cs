@@ -15,7 +15,8 @@ public class GiftScript : MonoBehaviour
     public void getGift()
     {
         SingletonObject<SoundManager>.instance.PlayingSound("GetCoin");
-        SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.addGold, gold);
+        for (int i = 0; i < gold; i++)
+            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.addGold, 1);
         StartCoroutine(jump());
     }
 

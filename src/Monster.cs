@@ -101,6 +101,8 @@ public class Monster : ItemBaseScript
         {
             behaviorType = BehaviorType.dead;
             gameObject.SetActiveRecursively(false);
+            if (SingletonObject<LevelTag>.instance.isBoss)
+                SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.levelEnd);
         }
     }
 

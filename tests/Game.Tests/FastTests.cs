@@ -80,6 +80,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void BlockBrokenFromBelowPaysItsGiftsCoinsInAFastLevel()
+        {
+            GameObject blast = new GameObject("blast", typeof(BreakScript), typeof(ParticleSystem));
+            Host.AddResource("prefab/blast", blast);
+            Host.AddResource("prefab/GoldGift", new GameObject("GoldGift", typeof(GiftScript)));
+            StartRun();
+            Click(Tutorial + "/fast_tutorial_bg");
+            GameObject block = Scripted<BlockBreakScript>("items/Block1", b => b.blast = blast).gameObject;
+            Host.Step();
+            Collide(block, 1);
+            Host.Step();
+            Assert.False(block.activeSelf);
+            Assert.Equal("5", Text(Coins));
+        }
+
+        [Fact]
         public void SaveMeCostsTwoThenFourGemsAndContinuesWithoutTheCoinsOfTheLevel()
         {
             Profile.setInt(Data.gem, 6);

@@ -62,16 +62,6 @@ namespace Game.Tests
             Scripted<UIActionManger>("UIActionManger", m => m.IsDestroy = true);
         }
 
-        // The physics' collision message, the contact's normal pointing up (1) or down (-1).
-        protected static void Collide(GameObject item, float normalY)
-        {
-            item.SendMessage("OnCollisionEnter", new Collision
-            {
-                collider = GameObject.Find("player").GetComponent<Collider>(),
-                contacts = new[] { new ContactPoint { normal = new Vector3(0, normalY, 0) } }
-            });
-        }
-
         protected static UICamera Ui
         {
             get { return GameObject.Find("UI Root/Camera").GetComponent<UICamera>(); }

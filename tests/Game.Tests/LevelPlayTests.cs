@@ -252,21 +252,56 @@ namespace Game.Tests
             Assert.Equal("218/250", Text(Health));
         }
 
+        // A portal at (-5, 0, -5) to (15, 0, -15), facing +x with the camera at 50 degrees and 20 away.
+        private static GameObject Portal()
+        {
+            GameObject exit = Add("items/exit", typeof(ProtalDestinationScript));
+            exit.transform.position = new Vector3(15, 0, -15);
+            ProtalDestinationScript destination = exit.GetComponent<ProtalDestinationScript>();
+            destination.forward = new Vector2(1, 0);
+            destination.angleForCamera = 50;
+            destination.distance = 20;
+            GameObject portal = Scripted<ProtalScript>("items/portal", p => p.destination = exit).gameObject;
+            portal.transform.position = new Vector3(-5, 0, -5);
+            return portal;
+        }
+
+        [Fact]
+        public void RestartDuringTheBlinkAfterAHitGivesAPlayerThatMovesIsHurtAgainAndIsNotRed()
+        {
+            Play();
+            GameObject spike = Item<SpikeSpikeScript>("spike", new Vector3(1, 0, 3));
+            Touch(spike);
+            Host.Step();
+            Click(Pause);
+            Click(Anchor + "/pausepanel/pause_restart_button");
+            Host.Step();
+            Assert.All(Player.GetComponentsInChildren<Renderer>(), r => Assert.Equal(Color.white, r.material.color));
+            Push(200, 0, 0.5f);
+            Assert.True(Player.position.x > 3, "moves again: " + Player.position);
+            Touch(spike);
+            Host.Step();
+            Assert.Equal("234/250", Text(Health));
+        }
+
+        [Fact]
+        public void RestartAfterAPortalTurnsTheJoystickBackWithTheCamera()
+        {
+            GameObject portal = null;
+            Play("level3", () => portal = Portal());
+            Touch(portal);
+            Host.Run(4);
+            Restart();
+            Push(0, 200, 0.5f);
+            Assert.True(Player.position.z > 4, "ran to " + Player.position);
+            Assert.Equal(2, Player.position.x, 3);
+        }
+
         [Fact]
         public void PortalCarriesThePlayerAndTurnsItsJoystickAndCameraAsATurnPropTurnsThem()
         {
-            GameObject exit = null, portal = null;
-            Play("level3", () =>
-            {
-                exit = Add("items/exit", typeof(ProtalDestinationScript));
-                exit.transform.position = new Vector3(15, 0, -15);
-                ProtalDestinationScript destination = exit.GetComponent<ProtalDestinationScript>();
-                destination.forward = new Vector2(1, 0);
-                destination.angleForCamera = 50;
-                destination.distance = 20;
-                portal = Scripted<ProtalScript>("items/portal", p => p.destination = exit).gameObject;
-                portal.transform.position = new Vector3(-5, 0, -5);
-            });
+            GameObject portal = null;
+            Play("level3", () => portal = Portal());
             Touch(portal);
             Host.Run(1);
             Assert.Equal(new Vector3(-5, 2, -5), Player.position);

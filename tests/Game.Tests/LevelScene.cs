@@ -127,6 +127,16 @@ namespace Game.Tests
             item.SendMessage("OnTriggerEnter", GameObject.Find(part).GetComponent<Collider>());
         }
 
+        // The physics' collision message, the contact's normal pointing up (1) or down (-1).
+        protected static void Collide(GameObject item, float normalY)
+        {
+            item.SendMessage("OnCollisionEnter", new Collision
+            {
+                collider = GameObject.Find("player").GetComponent<Collider>(),
+                contacts = new[] { new ContactPoint { normal = new Vector3(0, normalY, 0) } }
+            });
+        }
+
         protected static string Text(string path)
         {
             return GameObject.Find(path).GetComponent<UILabel>().text;

@@ -75,6 +75,7 @@ namespace Game.Tests
             Shoot(mushroom);
             Host.Run(2.1f);
             Assert.False(mushroom.gameObject.activeSelf);
+            Assert.True(SingletonScript<LevelAttribute>.Instance.isPlaying);
             Assert.Null(GameObject.Find(Bar + "/hp"));
             Assert.Null(GameObject.Find(Bar + "/bg"));
             Touch(mushroom);
@@ -87,6 +88,27 @@ namespace Game.Tests
             Assert.Same(hp, GameObject.Find(Bar + "/hp").transform);
             Assert.Equal(1, hp.localScale.x);
             Assert.Null(GameObject.Find(Bar + "(Clone)(Clone)"));
+        }
+
+        [Fact]
+        public void Boss2sPlainBossShotDownWinsTheLevelAndOpensTheFourthPage()
+        {
+            LoadLevel("Boss2", () =>
+            {
+                Monsters();
+                Monster<Monster>("boss", new Vector3(0, 0, 10));
+            });
+            Monster boss = Find<Monster>("boss");
+            for (int shots = 0; shots < 100 && boss.gameObject.activeSelf; shots++)
+            {
+                Shoot(boss);
+                Host.Step();
+            }
+            Assert.False(boss.gameObject.activeSelf);
+            Assert.NotNull(GameObject.Find(Anchor + "/successpanel"));
+            Assert.False(SingletonScript<LevelAttribute>.Instance.isPlaying);
+            Assert.Equal(1, Profile.bossLevels[1].isPassed);
+            Assert.Equal(1, Profile.levels[15].isUnlock);
         }
 
         [Fact]
@@ -209,6 +231,30 @@ namespace Game.Tests
             Kill(big);
             Kill(half);
             Assert.Equal(new[] { true, true, false, false }, Enumerable.Range(0, 4).Select(i => GameObject.Find("boss4_2_" + i) != null));
+        }
+
+        [Fact]
+        public void SaveMeAfterARestartPutsTheSmallBossesBackWhereTheyLastAppeared()
+        {
+            Profile.setInt(GameAttribute.DataType.gem, 5);
+            LoadLevel("Boss4", Boss4);
+            Boss4Monster big = Find<Boss4Monster>("boss4");
+            Kill(big);
+            Host.Run(1);
+            SingletonScript<SingletonAttribute>.Instance.reset();
+            GameObject.Find("player").transform.position = new Vector3(-8, 0, 3);
+            Kill(big);
+            Boss4Monster half = Find<Boss4Monster>("boss4_1_0");
+            Vector3 home = half.transform.position;
+            for (int touches = 0; touches < 5 && GameObject.Find(Anchor + "/failpanel") == null; touches++)
+            {
+                Host.Run(2.1f);
+                Touch(half);
+                Host.Step();
+            }
+            Assert.NotEqual(home, half.transform.position);
+            Click(Anchor + "/failpanel/fail_continue_button");
+            Assert.Equal(home, half.transform.position);
         }
 
         [Fact]
