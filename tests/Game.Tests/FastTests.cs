@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Evtador.Event;
 using jalriNor.Excel;
 using jalriNor.Unity;
 using UnityEngine;
@@ -23,7 +22,7 @@ namespace Game.Tests
         // The level's end is reached; the next level is played or the result is up.
         private static void Win()
         {
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.levelEnd);
+            Touch(Item<LevelEndScript>("end"));
             Host.Run(5);
         }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Evtador.Event;
 using jalriNor.Unity;
 using UnityEngine;
 using Xunit;
@@ -133,13 +132,25 @@ namespace Game.Tests
             GameObject coin = Item<CoinScript>("coin", new Vector3(2, 0, 3));
             Host.Step();
             Touch(coin);
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.hitStar);
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.hitStar);
-            Host.Step();
+            // a star's icon flies to the HUD and counts when it lands
+            GameObject star = Item<StarScript>("star", new Vector3(2, 0, 3));
+            Touch(star);
+            Host.Run(0.5f);
+            Assert.False(star.activeSelf);
+            Assert.True(Shown(Anchor + "/actionpanel/star_icon"));
+            Assert.False(Shown(Title + "/game（normal)_star1"));
+            Host.Run(0.6f);
+            Push(200, 0, 0.5f);
+            Touch(Item<StarScript>("star2", Player.position));
+            Host.Run(1.1f);
             Assert.Equal(new[] { true, true, false }, new[] { 1, 2, 3 }.Select(i => Shown(Title + "/game（normal)_star" + i)));
 
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.levelEnd);
+            // the end is touched by the player's controller and by its trigger; the level is won once
+            GameObject end = Item<LevelEndScript>("end", Player.position);
+            Touch(end);
+            Touch(end, "player/trigger");
             Host.Step();
+            Assert.True(Shown(Anchor + "/successpanel"));
             Assert.Equal("241", Text(Anchor + "/successpanel/success_money_number_txt"));
             Assert.Equal("120", Text(Anchor + "/successpanel/success_exp_number_txt"));
             Assert.False(Shown(Hud + "/JoyStick"));
@@ -216,7 +227,7 @@ namespace Game.Tests
             Tap("Attack");
             Host.Run(0.5f);
             Assert.Null(GameObject.Find("bullet(Clone)"));
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.addBullet, 1);
+            Touch(Item<BulletItemScript>("bullets", Player.position));
             Host.Step();
             Assert.Equal("1", Text(Bullets));
             Tap("Attack");
@@ -287,7 +298,9 @@ namespace Game.Tests
 
             // a turn prop turns the controls over its 3 seconds
             Vector3 before = Player.position;
-            MessageManager<MessageType>.sendMessage(MessageType.hitPlayer, ItemType.transform, new Vector2(0, -1));
+            GameObject turn = Item<TransformScript>("turn", before);
+            turn.GetComponent<TransformScript>().forward = new Vector2(0, -1);
+            Touch(turn);
             Host.Run(3.1f);
             Push(0, 200, 0.5f);
             Assert.True(Player.position.z < before.z - 1, "ran to " + Player.position);
@@ -347,6 +360,45 @@ namespace Game.Tests
             Host.Run(1.1f);
             Assert.Equal("5", Text(Bullets));
             Assert.Equal("0", Text(AttackPotions));
+        }
+
+        [Fact]
+        public void PickedHealthFliesToTheHealthBarBeforeHealingAndComesBackOnRestart()
+        {
+            Play();
+            GameObject health = Item<HealthScript>("health", new Vector3(8, 0, 3));
+            Host.Step();
+            Touch(Item<SpikeSpikeScript>("spike", new Vector3(1, 0, 3)));
+            Host.Run(2.1f);
+            Push(200, 0, 0.5f);
+            Touch(health);
+            Host.Run(0.5f);
+            Assert.False(health.activeSelf);
+            Assert.True(Shown(Anchor + "/actionpanel/health_icon"));
+            Assert.Equal("234/250", Text(Health));
+            Host.Run(0.6f);
+            Assert.False(Shown(Anchor + "/actionpanel/health_icon"));
+            Assert.Equal("250/250", Text(Health));
+
+            Restart();
+            Assert.True(health.activeSelf);
+        }
+
+        [Fact]
+        public void SpringThrowsThePlayerUpWithTwiceItsJumpSpeed()
+        {
+            Play();
+            Controller.instance.upGravity = 155;
+            Controller.instance.jumpValue = 50;
+            Touch(Item<SpringScript>("spring", Player.position));
+            float top = 0;
+            for (int frame = 0; frame < 30; frame++)
+            {
+                Host.Step();
+                top = Mathf.Max(top, Player.position.y);
+            }
+            // 2 x 50 rises about 100 x 100 / (2 x 155)
+            Assert.InRange(top, 31, 35);
         }
 
         [Fact]
@@ -434,7 +486,7 @@ namespace Game.Tests
 
             Host.Run(1);
             Player.LookAt(Player.position + Vector3.forward);
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.addBullet, 1);
+            Touch(Item<BulletItemScript>("bullets", Player.position));
             Tap("Attack");
             Host.Step(7);
             GameObject.Find("bullet(Clone)").SendMessage("OnTriggerEnter", block.GetComponent<Collider>());

@@ -66,7 +66,7 @@ namespace Game.Tests
             Transform ground = Add("ground", typeof(BoxCollider)).transform;
             ground.position = new Vector3(0, -0.5f, 0);
             ground.localScale = new Vector3(40, 1, 40);
-            Add("Main Camera", typeof(Camera), typeof(CameraLookAt));
+            Add("Main Camera", typeof(Camera), typeof(CameraLookAt)).tag = "MainCamera";
         }
 
         // The player prefab's parts that its scripts look up, registered as the characters' prefabs; LevelLoader places it.

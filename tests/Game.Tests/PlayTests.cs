@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Evtador.Data;
-using Evtador.Event;
 using jalriNor.Excel;
 using jalriNor.Unity;
 using LitJson;
@@ -10,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class PlayTests : LevelScene
+    public class PlayTests : LevelPlayScene
     {
         // A spike under the player hits it each time its blink ends, until the fail panel opens.
         private static void Die(GameObject spike)
@@ -114,10 +113,13 @@ namespace Game.Tests
 
         private static void Win(int stars)
         {
-            LoadLevel("level3");
+            Play("level3");
             for (int i = 0; i < stars; i++)
-                SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.hitStar);
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.levelEnd);
+            {
+                Touch(Item<StarScript>("star"));
+                Host.Run(1.1f);
+            }
+            Touch(Item<LevelEndScript>("end"));
             Host.Step();
         }
 

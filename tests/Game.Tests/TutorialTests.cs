@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Evtador.Event;
-using jalriNor.Unity;
 using UnityEngine;
 using Xunit;
 using Data = GameAttribute.DataType;
@@ -100,7 +98,7 @@ namespace Game.Tests
                 Add(Anchor + "/loadingpanel/loading_text", typeof(UILabel));
                 Add("LoadingManger", typeof(LoadingManger));
             };
-            SingletonScript<SingletonAttribute>.Instance.stateChange(eventType.levelEnd);
+            Touch(Item<LevelEndScript>("end"));
             Host.Run(8);
 
             Assert.Equal("MainUI", Application.loadedLevelName);
