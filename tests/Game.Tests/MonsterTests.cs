@@ -99,6 +99,7 @@ namespace Game.Tests
                 Monster<Monster>("boss", new Vector3(0, 0, 10));
             });
             Monster boss = Find<Monster>("boss");
+            Assert.Null(GameObject.Find(Anchor + "/successpanel"));
             for (int shots = 0; shots < 100 && boss.gameObject.activeSelf; shots++)
             {
                 Shoot(boss);
