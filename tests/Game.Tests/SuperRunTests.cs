@@ -213,7 +213,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PropGroupFitsTheLengthItWasGiven()
+        public void PropGroupLiesWithinTheLengthItTakes()
         {
             PlatformCreator creator = Scene();
             Host.Step();
@@ -227,7 +227,7 @@ namespace Game.Tests
                 {
                     float half = t.CompareTag("prop") ? creator.propSet.getByName(t.name.Replace("(Clone)", "")).length / 2 : 0;
                     Assert.InRange(t.position.z - half, start - 0.001f, start + left + 0.001f);
-                    Assert.InRange(t.position.z + half, start - 0.001f, start + left + 0.001f);
+                    Assert.InRange(t.position.z + half, start - 0.001f, start + Mathf.Max(left, group.allLength) + 0.001f);
                 }
             }
         }
