@@ -16,7 +16,7 @@ public static class Program
         Host.Step();
         UIStretch bar = GameObject.Find("UI Root/Camera/Anchor/loadingpanel/loading_progress_bg/loading_progress").GetComponent<UIStretch>();
         UILabel text = GameObject.Find("UI Root/Camera/Anchor/loadingpanel/loading_text").GetComponent<UILabel>();
-        int shown = -1;
+        int shown = -10;
         for (int frame = 0; !Application.isLoadingLevel && frame < 30 * 60; frame++)
         {
             int progress = Mathf.RoundToInt(bar.relativeSize.x / 0.465f * 100);

@@ -144,7 +144,7 @@ public class ActionTools : MonoBehaviour {
         hashtable.Add("loopType", "pingPong");
         hashtable.Add("time", 0.05f);
         hashtable.Add("easetype", iTween.EaseType.easeOutBounce);
-        hashtable.Add("loopCount", (int)time * 2);
+        hashtable.Add("loopCount", (int)(time * 2));
 
         if(callbackObj!=null)
         {

@@ -165,7 +165,7 @@ public class BigCion : ItemBaseScript
 		{
 			sc.enabled = true;
 		}
-		if (isCollected)
+		if (isCollected || isInAction)
 		{
 			isInAction = false;
 			rotateSpeed = 100;

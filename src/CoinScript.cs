@@ -61,10 +61,10 @@ public class CoinScript : ItemBaseScript
     public void reset()
     {
         isInAbsorb = false;
+        transform.localPosition = firstPosition;
         if (isCollected)
         {
             isCollected = false;
-            transform.localPosition = firstPosition;
             gameObject.SetActiveRecursively(true);
         }
     }

@@ -262,7 +262,7 @@ public class DailyUI : BaseUI
                     {
                         GameObject button = GameObject.Find("UI Root/Camera/Anchor/dailypanel/daily_day" + day);
                         SingletonObject<UIActionManger>.instance.StartCoinAction(6, button.transform.position, SingletonObject<UIManagerForMain>.instance.coin_position);
-                        SingletonObject<GameAttribute>.instance.addGold(500);
+                        SingletonObject<GameAttribute>.instance.addGold(rewards2[day - 1]);
                         SingletonObject<SoundManager>.instance.PlayingSound("BuyCoin");
                     }
                     else

@@ -620,7 +620,9 @@ public class GameAttribute : SingletonObject<GameAttribute>
         long c = longt / 1800;
         if (c > 0)
         {
+            long energyTime = getLong(DataType.energyTime);
             addEnergy((int)c);
+            setLong(DataType.energyTime, energyTime + c * 1800 * 10000000);
         }
     }
 	

@@ -22,7 +22,7 @@ public class LevelLoader : MonoBehaviour
         GameObject player = GameObject.Find("LevelController/player");
         int index = SingletonObject<GameAttribute>.instance.getInt(GameAttribute.DataType.currentCharacter);
 
-        if (index < 0 || index > 3)
+        if (index < 1 || index > 3)
         {
             index = 1;
         }

@@ -85,6 +85,8 @@ public class PlatformMoveScript : MonoBehaviour
         StopAllCoroutines();
         isInIdle = false;
         isInMoveAction = false;
+        currentCount = 0;
+        isForward = true;
         if (idleTime != 0)
         {
             isInIdle = true;
@@ -241,13 +243,11 @@ public class PlatformMoveScript : MonoBehaviour
         }
         else if (moveType == MoveType.chaoticAnnulus)
         {
-            System.Random r = new System.Random();         
-            a = r.Next(1, 3) == 1 ? 1 : -1;
+            a = Random.Range(1, 3) == 1 ? 1 : -1;
         }
         else if (moveType == MoveType.chaoticOneWay)
         {
-            System.Random r = new System.Random();
-            a = r.Next(1, 3) == 1 ? 1 : -1;
+            a = Random.Range(1, 3) == 1 ? 1 : -1;
             if (currentCount == 0)
             {
                 a = 1;

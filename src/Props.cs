@@ -219,7 +219,7 @@ public partial class Props : Atoms {
                     }
                 } else {
                     Prop p = getUpProp();
-                    if (g != null) {
+                    if (p != null) {
                         GameObject reserveG = p.getReserves();
                         if (p.type == Prop.PropType.Spike) {
                             reserveG.transform.position = g.transform.position + new Vector3(0, platformUP - 1, 0);

@@ -79,6 +79,7 @@ public class ProtalScript : ItemBaseScript
             go.transform.localScale = scale;
 
             player.transform.parent = null;
+            Destroy(go);
 
             Controller.instance.liftABan();
 

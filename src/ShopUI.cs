@@ -232,7 +232,7 @@ public class ShopUI : BaseUI {
 
     private void refreshPotionBuyTick() {
         int day = SingletonObject<GameAttribute>.instance.getInt(GameAttribute.DataType.shopPotionDay);
-        int date = DateTime.Now.Day;
+        int date = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerDay);
         if (day != date) {
             SingletonObject<GameAttribute>.instance.setInt(GameAttribute.DataType.shopHealthBuyTick, 0);
             SingletonObject<GameAttribute>.instance.setInt(GameAttribute.DataType.shopAttackBuyTick, 0);

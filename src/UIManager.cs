@@ -152,7 +152,8 @@ public class UIManager : SingletonObject<UIManager>
         while (time < 0.5f)
         {
             time += Time.deltaTime;
-            health_progress.fillAmount = Mathf.Lerp(healthFrom, healthTo, time / 0.5f) / healthMax;
+            lastPlayerHP = Mathf.Lerp(healthFrom, healthTo, time / 0.5f);
+            health_progress.fillAmount = lastPlayerHP / healthMax;
             yield return null;
         }
         health_progress.fillAmount = healthTo / healthMax;

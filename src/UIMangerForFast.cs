@@ -222,6 +222,7 @@ public class UIMangerForFast : SingletonObject<UIMangerForFast>
             }
             result_tick[i].alpha = 1;
         }
+        isInArrowAction = false;
     }
 
     void setRank()

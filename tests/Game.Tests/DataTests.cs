@@ -25,6 +25,10 @@ namespace Game.Tests
             Assert.Equal(50, model.getLvs().Count);
             Assert.Equal(400, model.getMissionTime(1001));
             Assert.Equal(6f, model.getAttackById(1011));
+            // every monster keeps its own row: kela 1 and flower 1 are not overwritten by dragon 1 and mushroom 2
+            Assert.Equal(25, model.dataModel.SelectAll<MonsterData>().Count);
+            Assert.Equal("Mon_kela_01", model.getMonsterById(1021).name);
+            Assert.Equal("Mon_flower_01", model.getMonsterById(1031).name);
             Assert.Equal("Joker King", model.getShops().Single(s => s.id == 1).desc);
             Assert.StartsWith("In order to save his princess", model.getPlayerText("mariText"));
             Assert.Contains(model.getNames(), n => n.name == "Princess");
@@ -51,6 +55,8 @@ namespace Game.Tests
             Assert.Equal(60, upgraded.SelectAll<Level>().Single(l => l.id == 1).health);
             Assert.Equal(70, upgraded.SelectAll<Level>().Single(l => l.id == 2).health);
             Assert.Equal("77", upgraded.SelectAll<MarioAttribute>().Single(a => a.id == "gem").value);
+            Assert.Equal(25, upgraded.SelectAll<MonsterData>().Count);
+            Assert.Equal("Mon_kela_01", upgraded.SelectAll<MonsterData>().Single(m => m.id == 1021).name);
             Assert.Equal("3", upgraded.SelectAll<DbInfo>().Single().value);
         }
 

@@ -477,6 +477,17 @@ namespace Game.Tests
             Assert.True(coin.activeSelf && big.activeSelf);
             Assert.Equal(new Vector3(2, 0, 9), coin.transform.position);
             Assert.Equal(new Vector3(8, 0, 3), big.transform.position);
+
+            // a restart while the coins are being drawn in puts them back, and they can be drawn in again
+            Touch(coin, "player/goldActionTrigger");
+            Touch(big, "player/goldActionTrigger");
+            Host.Run(0.5f);
+            Restart();
+            Assert.Equal(new Vector3(2, 0, 9), coin.transform.position);
+            Assert.Equal(new Vector3(8, 0, 3), big.transform.position);
+            Touch(big, "player/goldActionTrigger");
+            Host.Run(1);
+            Assert.True(big.transform.position.x < 7, "drawn in again: " + big.transform.position);
         }
 
         [Fact]

@@ -47,12 +47,12 @@ namespace Game.Tests
 
         // The SuperRun scene: a normal level's HUD and player, and the creator with its prefab lists;
         // the player as its prefab is tuned (the game's own tuning, JumpValueUI1's fourth).
-        private static PlatformCreator Scene()
+        private static PlatformCreator Scene(string missing = null)
         {
             Random.seed = 16;
             Host.LevelLoading = name =>
             {
-                Objects(Runner);
+                Objects(() => Runner(missing));
                 float[] tuning = JumpValueUI1.default4;
                 Controller.instance.upGravity = tuning[0];
                 Controller.instance.downGravity = tuning[1];
@@ -63,7 +63,7 @@ namespace Game.Tests
             return PlatformCreator.creator;
         }
 
-        private static void Runner()
+        private static void Runner(string missing)
         {
             GameObject block = Prefab("Block", "prop", "Block1", new Vector3(2, 2, 2));
             block.transform.Find("Block1").gameObject.AddComponent<ItemBaseScriptForRun>();
@@ -108,7 +108,7 @@ namespace Game.Tests
             {
                 c.transform.position = new Vector3(2, 0, 0);
                 c.platforms = new[] { floor, floorLong };
-                c.props = props.ToArray();
+                c.props = props.Where(p => p.name != missing).ToArray();
                 c.golds = golds.ToArray();
                 c.platformPrefabs = new[] { section };
                 c.trimmings = new[] { Prefab("tree", "Untagged", "leaves", Vector3.one) };
@@ -212,10 +212,13 @@ namespace Game.Tests
             Assert.Contains(Pools(creator), pool => pool.reserves.Count > 0);
         }
 
-        [Fact]
-        public void PropGroupLiesWithinTheLengthItTakes()
+        [Theory]
+        [InlineData(null)]
+        // a runner without one of the props a platform may carry on top
+        [InlineData("Wood")]
+        public void PropGroupLiesWithinTheLengthItTakes(string missing)
         {
-            PlatformCreator creator = Scene();
+            PlatformCreator creator = Scene(missing);
             Host.Step();
             for (int i = 0; i < 400; i++)
             {

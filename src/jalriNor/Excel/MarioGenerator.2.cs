@@ -1218,42 +1218,42 @@ namespace jalriNor.Excel
                 data.mon_gold = 30;
                 newDatas.Add(data);
                 data = new MonsterData();
-                data.id = 1021;
+                data.id = 1061;
                 data.name = "Mon_dragon_01";
                 data.mon_hp = 3;
                 data.mon_atk = 6;
                 data.mon_gold = 10;
                 newDatas.Add(data);
                 data = new MonsterData();
-                data.id = 1022;
+                data.id = 1062;
                 data.name = "Mon_dragon_01";
                 data.mon_hp = 20;
                 data.mon_atk = 30;
                 data.mon_gold = 20;
                 newDatas.Add(data);
                 data = new MonsterData();
-                data.id = 1023;
+                data.id = 1063;
                 data.name = "Mon_dragon_01";
                 data.mon_hp = 40;
                 data.mon_atk = 55;
                 data.mon_gold = 30;
                 newDatas.Add(data);
                 data = new MonsterData();
-                data.id = 1031;
+                data.id = 1071;
                 data.name = "Mon_mushroom_02";
                 data.mon_hp = 5;
                 data.mon_atk = 9;
                 data.mon_gold = 10;
                 newDatas.Add(data);
                 data = new MonsterData();
-                data.id = 1032;
+                data.id = 1072;
                 data.name = "Mon_mushroom_02";
                 data.mon_hp = 25;
                 data.mon_atk = 36;
                 data.mon_gold = 20;
                 newDatas.Add(data);
                 data = new MonsterData();
-                data.id = 1033;
+                data.id = 1073;
                 data.name = "Mon_mushroom_02";
                 data.mon_hp = 30;
                 data.mon_atk = 63;
@@ -1416,59 +1416,59 @@ namespace jalriNor.Excel
 				{
 					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1033, name='Mon_flower_01', mon_hp=40, mon_atk=55, mon_gold=30 WHERE id='1033.0'");
 				}
-				YxQueryResult _1021_2_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1021.0')");
-				if(((long)_1021_2_10.Rows[0][0])==0)
+				YxQueryResult _1061_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1061.0')");
+				if(((long)_1061_10.Rows[0][0])==0)
 				{
-					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1021, 'Mon_dragon_01', 3, 6, 10)");
+					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1061, 'Mon_dragon_01', 3, 6, 10)");
 				}
 				else
 				{
-					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1021, name='Mon_dragon_01', mon_hp=3, mon_atk=6, mon_gold=10 WHERE id='1021.0'");
+					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1061, name='Mon_dragon_01', mon_hp=3, mon_atk=6, mon_gold=10 WHERE id='1061.0'");
 				}
-				YxQueryResult _1022_2_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1022.0')");
-				if(((long)_1022_2_10.Rows[0][0])==0)
+				YxQueryResult _1062_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1062.0')");
+				if(((long)_1062_10.Rows[0][0])==0)
 				{
-					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1022, 'Mon_dragon_01', 20, 30, 20)");
-				}
-				else
-				{
-					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1022, name='Mon_dragon_01', mon_hp=20, mon_atk=30, mon_gold=20 WHERE id='1022.0'");
-				}
-				YxQueryResult _1023_2_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1023.0')");
-				if(((long)_1023_2_10.Rows[0][0])==0)
-				{
-					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1023, 'Mon_dragon_01', 40, 55, 30)");
+					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1062, 'Mon_dragon_01', 20, 30, 20)");
 				}
 				else
 				{
-					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1023, name='Mon_dragon_01', mon_hp=40, mon_atk=55, mon_gold=30 WHERE id='1023.0'");
+					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1062, name='Mon_dragon_01', mon_hp=20, mon_atk=30, mon_gold=20 WHERE id='1062.0'");
 				}
-				YxQueryResult _1031_2_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1031.0')");
-				if(((long)_1031_2_10.Rows[0][0])==0)
+				YxQueryResult _1063_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1063.0')");
+				if(((long)_1063_10.Rows[0][0])==0)
 				{
-					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1031, 'Mon_mushroom_02', 5, 9, 10)");
-				}
-				else
-				{
-					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1031, name='Mon_mushroom_02', mon_hp=5, mon_atk=9, mon_gold=10 WHERE id='1031.0'");
-				}
-				YxQueryResult _1032_2_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1032.0')");
-				if(((long)_1032_2_10.Rows[0][0])==0)
-				{
-					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1032, 'Mon_mushroom_02', 25, 36, 20)");
+					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1063, 'Mon_dragon_01', 40, 55, 30)");
 				}
 				else
 				{
-					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1032, name='Mon_mushroom_02', mon_hp=25, mon_atk=36, mon_gold=20 WHERE id='1032.0'");
+					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1063, name='Mon_dragon_01', mon_hp=40, mon_atk=55, mon_gold=30 WHERE id='1063.0'");
 				}
-				YxQueryResult _1033_2_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1033.0')");
-				if(((long)_1033_2_10.Rows[0][0])==0)
+				YxQueryResult _1071_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1071.0')");
+				if(((long)_1071_10.Rows[0][0])==0)
 				{
-					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1033, 'Mon_mushroom_02', 30, 63, 30)");
+					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1071, 'Mon_mushroom_02', 5, 9, 10)");
 				}
 				else
 				{
-					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1033, name='Mon_mushroom_02', mon_hp=30, mon_atk=63, mon_gold=30 WHERE id='1033.0'");
+					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1071, name='Mon_mushroom_02', mon_hp=5, mon_atk=9, mon_gold=10 WHERE id='1071.0'");
+				}
+				YxQueryResult _1072_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1072.0')");
+				if(((long)_1072_10.Rows[0][0])==0)
+				{
+					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1072, 'Mon_mushroom_02', 25, 36, 20)");
+				}
+				else
+				{
+					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1072, name='Mon_mushroom_02', mon_hp=25, mon_atk=36, mon_gold=20 WHERE id='1072.0'");
+				}
+				YxQueryResult _1073_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1073.0')");
+				if(((long)_1073_10.Rows[0][0])==0)
+				{
+					_SqliteHelper.ExecuteQuery("REPLACE INTO MonsterData(id, name, mon_hp, mon_atk, mon_gold) VALUES (1073, 'Mon_mushroom_02', 30, 63, 30)");
+				}
+				else
+				{
+					_SqliteHelper.ExecuteQuery("UPDATE MonsterData SET id=1073, name='Mon_mushroom_02', mon_hp=30, mon_atk=63, mon_gold=30 WHERE id='1073.0'");
 				}
 				YxQueryResult _1041_10 = _SqliteHelper.ExecuteQuery("SELECT EXISTS(SELECT * FROM MonsterData WHERE id='1041.0')");
 				if(((long)_1041_10.Rows[0][0])==0)

@@ -116,7 +116,7 @@ namespace jalriNor.Utils
         public static string ToMinutes(int time)
         {
             TimeSpan totalTime = new TimeSpan(0, 0, time);
-            string minutes = totalTime.Minutes >= 10 ? totalTime.Minutes.ToString() : "0" + totalTime.Minutes.ToString();
+            string minutes = totalTime.TotalMinutes >= 10 ? ((int)totalTime.TotalMinutes).ToString() : "0" + totalTime.Minutes.ToString();
             string seconds = totalTime.Seconds >= 10 ? totalTime.Seconds.ToString() : "0" + totalTime.Seconds.ToString();
             return minutes + ":" + seconds;
 
@@ -179,7 +179,7 @@ namespace jalriNor.Utils
 
         public static string ToHours(double minutes)
         {          
-            return (int)(minutes / 60) + ":" + ((int)minutes %60);
+            return (int)(minutes / 60) + ":" + ((int)minutes %60).ToString("00");
         }
 
         public static string ToKB(long byteCount)

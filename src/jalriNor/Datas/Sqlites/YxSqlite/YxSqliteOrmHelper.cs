@@ -80,7 +80,7 @@ namespace jalriNor.Datas.Sqlites.YxSqlite
 
         public void BulkInsert(IList list, Type type)
         {
-            // 表里有重复的主键（MonsterData、ScreenName），与升级时的 REPLACE 一样后者覆盖前者
+            // 表里有重复的主键（ScreenName），与升级时的 REPLACE 一样后者覆盖前者
             sqliteHelper.ExecuteNonQuery("BEGIN");
             foreach (object t in list)
             {
