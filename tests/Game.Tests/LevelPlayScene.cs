@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Game.Tests
 {
-    // The rest of a normal level's scene that issue 9's jobs reach: the pause (with the debug jump panel),
+    // The rest of a normal level's scene that its jobs reach: the pause (with the debug jump panel),
     // fail, success and potion shop panels' buttons, the action panel's flying icons and their manager,
     // and the bullet the player's prefab shoots; with the touches a test plays on them.
     public abstract class LevelPlayScene : LevelScene

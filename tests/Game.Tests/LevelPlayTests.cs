@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 9: a normal level played from its scene and the player's prefab through the game's code.
+    // A normal level played from its scene and the player's prefab through the game's code.
     public class LevelPlayTests : LevelPlayScene
     {
         private const string Coins = Title + "/game（normal)_game_money_number_txt";

@@ -186,7 +186,7 @@ namespace Game.Tests
             Add("UIHandler", typeof(UIHandler), typeof(DoodleGameUIManager));
             Scripted<SoundManager>("SoundManager", s => s.IsDestroy = true);
 
-            // issue 7: the buttons of the main menu, level select, upgrade and shop jobs, the level buttons' looks
+            // the buttons of the main menu, level select, upgrade and shop jobs, the level buttons' looks
             // (which LevelUI copies from buttons 2-4 and the boss buttons), the action panel's flying icons,
             // the models' animations; then the manager, enabled again, looks up the whole scene.
             foreach (string name in new[] { "main_upgrade_button", "main_shop_button" })
@@ -229,7 +229,7 @@ namespace Game.Tests
                 foreach (string clip in Enum.GetNames(typeof(PlayerUIController.animations)))
                     (model.animation ?? model.gameObject.AddComponent<Animation>()).AddClip(new AnimationClip(), clip);
             Scripted<UIActionManger>("UIActionManger", m => m.IsDestroy = true);
-            // issue 8: the daily, money, energy, setting, quit, rate and special offer buttons and icons, the flying
+            // the daily, money, energy, setting, quit, rate and special offer buttons and icons, the flying
             // coins and gems, the music and the button sound, and "_UnityHandler" holding the game's purchase handler
             Each(7, "dailypanel/daily_day#", E);
             foreach (string name in new[] { "mainpanel/title/energy_bg/energy_add_button", "mainpanel/title/money1_bg/money1_add_button", "mainpanel/main_moregames_button",

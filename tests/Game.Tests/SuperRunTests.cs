@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 16: the endless runner loaded by its name, as the menu's start buttons load it on a very low device.
+    // The endless runner loaded by its name, as the menu's start buttons load it on a very low device.
     public class SuperRunTests : LevelPlayScene
     {
         private static readonly string[] goldNames = { "gold1", "gold2", "gold3", "gold4", "gold5", "gold6", "gold8" };
