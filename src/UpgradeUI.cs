@@ -228,6 +228,6 @@ public class UpgradeUI : BaseUI
         }
         CharacterData character = SingletonObject<GameAttribute>.instance.characters[playerVirtualId - 1];
         Level level = SingletonScript<Model>.Instance.getLv(character.lv);
-        current_exp_progress.relativeSize.x = 0.12f + 0.544f * ((float)character.xp / (float)level.exp);
+        current_exp_progress.relativeSize.x = 0.12f + 0.544f * ((float)character.xp / level.exp);
     }
 }
